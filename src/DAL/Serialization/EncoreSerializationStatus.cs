@@ -37,6 +37,11 @@ namespace Encore.DAL.Serialization
         /// <summary>
         /// The data passed to the serialization operation was invalid for some reason.
         /// </summary>
-        Failure_BadInputData
+        Failure_BadInputData,
+
+        /// <summary>
+        /// The record handed to a read holds another kind of data than the read expects.
+        /// </summary>
+        Failure_Deserializing
     }
 }

@@ -131,7 +131,7 @@ namespace Encore.DAL.Serialization
             ptd = null;
 
             // validate the incoming data type
-            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.PatientTherapyDevice)
+            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.PatientTherapyDeviceData)
             {
                 status = EncoreSerializationStatus.Failure_Deserializing;
                 return status;
@@ -297,7 +297,7 @@ namespace Encore.DAL.Serialization
             pstd = null;
 
             // validate the incoming data type
-            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.AggregationAmalgam)
+            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.PatientSummarizedTherapyData)
             {
                 status = EncoreSerializationStatus.Failure_Deserializing;
                 return status;
@@ -368,7 +368,7 @@ namespace Encore.DAL.Serialization
             summarizedSession = null;
 
             // validate the incoming data type
-            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.SessionSummarization)
+            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.SummarizedSession)
             {
                 status = EncoreSerializationStatus.Failure_Deserializing;
                 return status;
@@ -440,7 +440,7 @@ namespace Encore.DAL.Serialization
             summarizedDay = null;
 
             // validate the incoming data type
-            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.DaySummarization)
+            if (versionedEncoreType.VersionedType != StoredTherapyDataTypes.SummarizedDay)
             {
                 status = EncoreSerializationStatus.Failure_Deserializing;
                 return status;

@@ -1,10 +1,7 @@
 using System;
 
 
-using Encore.PTDCrypt;
 using Encore;
-using Encore.TherapyData.DataContainer.Base;
-using Encore.Utility;
 using Encore.Logger;
 
 using Zentevik.Obtedex.TherapyDataContainers;

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using Zentevik.Obtedex.TherapyDataContainers;
 using Zentevik.Obtedex.TherapyDataContainers.PSTD;
 using Zentevik.Obtedex.TherapyDataContainers.PTD;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V3;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V4;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V5;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V6;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V7;
 using Zentevik.Obtedex.TherapyDataContainers.Base;
 using Encore.DAL.Serialization.Types;
 
@@ -32,7 +27,7 @@ namespace Encore.DAL.Serialization.PSTDv1
 		/// </summary>
 		public StoredTherapyDataTypes Type
 		{
-			get { return StoredTherapyDataTypes.SummarizedTherapyData; }
+			get { return StoredTherapyDataTypes.PatientSummarizedTherapyData; }
 		}
 		#endregion
 

@@ -4,10 +4,6 @@ using System.Collections.Generic;
 using Encore.Logger;
 using Encore.Utilities;
 using Zentevik.Obtedex.TherapyDataContainers.PSTD;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V3;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V4;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V5;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V6;
 using Encore.DAL.Serialization.Types;
 
 namespace Encore.DAL.Serialization.PSTDv1

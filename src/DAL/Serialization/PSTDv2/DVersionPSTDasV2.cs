@@ -4,10 +4,11 @@ using Encore.Utilities;
 using Zentevik.Obtedex.TherapyDataContainers.Base;
 using Zentevik.Obtedex.TherapyDataContainers.PTD;
 using Zentevik.Obtedex.TherapyDataContainers.PSTD;
-using PSTD = Zentevik.Obtedex.TherapyDataContainers.PSTD;
 
 namespace Encore.DAL.Serialization.PSTDv2
 {
+    using PSTD = Zentevik.Obtedex.TherapyDataContainers.PSTD;
+
     /// <summary>
     /// Converts version-2 patient summarized therapy data and its days and sessions into the
     /// unversioned containers. Every public entry point sets its output to null unless it reports
@@ -45,16 +46,16 @@ namespace Encore.DAL.Serialization.PSTDv2
         /// false result or any exception during conversion returns Failure_Versioning, and the
         /// output then stays null.
         /// </summary>
-        public static Encore.DAL.Serialization.Types.EncoreSerializationStatus RemoveVersioning(SummarizedSession pstdV2SummarizedSession, out Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession dVersioned)
+        public static Encore.DAL.Serialization.EncoreSerializationStatus RemoveVersioning(SummarizedSession pstdV2SummarizedSession, out Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession dVersioned)
         {
-            Types.EncoreSerializationStatus status = Types.EncoreSerializationStatus.Unknown;
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
 
             // Assigned before any early return so the out parameter is always null on failure.
             dVersioned = null;
 
             if (null == pstdV2SummarizedSession)
             {
-                return Types.EncoreSerializationStatus.Failure_BadInputData;
+                return EncoreSerializationStatus.Failure_BadInputData;
             }
 
             try
@@ -64,16 +65,16 @@ namespace Encore.DAL.Serialization.PSTDv2
                 if (DversionTheSummarizedSession(pstdV2SummarizedSession, out peek))
                 {
                     dVersioned = peek;
-                    status = Types.EncoreSerializationStatus.Success;
+                    status = EncoreSerializationStatus.Success;
                 }
                 else
                 {
-                    status = Types.EncoreSerializationStatus.Failure_Versioning;
+                    status = EncoreSerializationStatus.Failure_Versioning;
                 }
             }
             catch (Exception)
             {
-                status = Encore.DAL.Serialization.Types.EncoreSerializationStatus.Failure_Versioning;
+                status = Encore.DAL.Serialization.EncoreSerializationStatus.Failure_Versioning;
             }
 
             return status;
@@ -87,15 +88,15 @@ namespace Encore.DAL.Serialization.PSTDv2
         /// gives Failure_BadInputData, and any failure or exception gives Failure_Versioning with a
         /// null output.
         /// </summary>
-        public static Encore.DAL.Serialization.Types.EncoreSerializationStatus RemoveVersioning(SummarizedDay pstdV2SummarizedDay, out Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedDay dVersioned)
+        public static Encore.DAL.Serialization.EncoreSerializationStatus RemoveVersioning(SummarizedDay pstdV2SummarizedDay, out Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedDay dVersioned)
         {
-            Types.EncoreSerializationStatus status = Types.EncoreSerializationStatus.Unknown;
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
 
             dVersioned = null;
 
             if (null == pstdV2SummarizedDay)
             {
-                return Types.EncoreSerializationStatus.Failure_BadInputData;
+                return EncoreSerializationStatus.Failure_BadInputData;
             }
 
             try
@@ -104,16 +105,16 @@ namespace Encore.DAL.Serialization.PSTDv2
                 if (DversionTheSummarizedDay(pstdV2SummarizedDay, out peek))
                 {
                     dVersioned = peek;
-                    status = Types.EncoreSerializationStatus.Success;
+                    status = EncoreSerializationStatus.Success;
                 }
                 else
                 {
-                    status = Types.EncoreSerializationStatus.Failure_Versioning;
+                    status = EncoreSerializationStatus.Failure_Versioning;
                 }
             }
             catch (Exception)
             {
-                status = Encore.DAL.Serialization.Types.EncoreSerializationStatus.Failure_Versioning;
+                status = Encore.DAL.Serialization.EncoreSerializationStatus.Failure_Versioning;
             }
 
             return status;
@@ -124,15 +125,15 @@ namespace Encore.DAL.Serialization.PSTDv2
         /// the output, not treated as an error. One bad day or session fails the whole record, and
         /// no partial result is returned.
         /// </summary>
-        public static Encore.DAL.Serialization.Types.EncoreSerializationStatus RemoveVersioning(PatientSummarizedTherapyDataV2 pstdV2, out Zentevik.Obtedex.TherapyDataContainers.PSTD.PatientSummarizedTherapyData pstd)
+        public static Encore.DAL.Serialization.EncoreSerializationStatus RemoveVersioning(PatientSummarizedTherapyDataV2 pstdV2, out Zentevik.Obtedex.TherapyDataContainers.PSTD.PatientSummarizedTherapyData pstd)
         {
-            Types.EncoreSerializationStatus status = Types.EncoreSerializationStatus.Unknown;
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
 
             pstd = null;
 
             if (null == pstdV2)
             {
-                return Types.EncoreSerializationStatus.Failure_BadInputData;
+                return EncoreSerializationStatus.Failure_BadInputData;
             }
 
             try
@@ -149,7 +150,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                     // SortedList.Add throw, and the catch below reports Failure_Versioning.
                     if (false == DversionSummarizedDays(pstdV2.SummarizedDays, out nV))
                     {
-                        return Encore.DAL.Serialization.Types.EncoreSerializationStatus.Failure_Versioning;
+                        return Encore.DAL.Serialization.EncoreSerializationStatus.Failure_Versioning;
                     }
                 
                     // Success!
@@ -164,7 +165,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                     // instant also end in Failure_Versioning.
                     if (false == DversionSummarizedSessions(pstdV2.SummarizedSessions, out nV))
                     {
-                        return Encore.DAL.Serialization.Types.EncoreSerializationStatus.Failure_Versioning;
+                        return Encore.DAL.Serialization.EncoreSerializationStatus.Failure_Versioning;
                     }
 
                     // Success!
@@ -173,11 +174,11 @@ namespace Encore.DAL.Serialization.PSTDv2
 
                 // Success!
                 pstd = peek;
-                status = Types.EncoreSerializationStatus.Success;
+                status = EncoreSerializationStatus.Success;
             }
             catch (Exception)
             {
-                status = Encore.DAL.Serialization.Types.EncoreSerializationStatus.Failure_Versioning;
+                status = Encore.DAL.Serialization.EncoreSerializationStatus.Failure_Versioning;
             }
 
             return status;

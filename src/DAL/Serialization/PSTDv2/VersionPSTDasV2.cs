@@ -4,9 +4,6 @@ using System.Runtime.CompilerServices;
 using Encore.Utilities;
 using Zentevik.Obtedex.TherapyDataContainers.Base;
 using Zentevik.Obtedex.TherapyDataContainers.PSTD;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V4;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V5;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.V6;
 using Encore.DAL.Serialization.Types;
 
 namespace Encore.DAL.Serialization.PSTDv2
@@ -32,7 +29,7 @@ namespace Encore.DAL.Serialization.PSTDv2
         {
             get
             {
-                return StoredTherapyDataTypes.PSTD;
+                return StoredTherapyDataTypes.PatientSummarizedTherapyData;
             }
         }
 

@@ -34,7 +34,7 @@ namespace Encore.DAL.Serialization.PTDv1
         /// </summary>
         public PersistanceBase.StoredTherapyDataTypes Type
         {
-            get { return PersistanceBase.StoredTherapyDataTypes.PTD; }
+            get { return PersistanceBase.StoredTherapyDataTypes.PatientTherapyDeviceData; }
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using System;
-using Infralution.Localization;
 using Encore.PTD.DataContainers;
-using Encore.Utilities.Resources;
 using System.Xml;
 
 namespace Encore.DAL.Serialization.PTDv1

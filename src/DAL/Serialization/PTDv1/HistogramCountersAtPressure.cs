@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using System.Collections;
-using Encore.Localization;
 using Encore.PTD.DataContainers;
 
 namespace Encore.DAL.Serialization.PTDv1

@@ -2,15 +2,11 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 
-using Encore.PTDCrypt;
 using Encore;
 using Encore.DataContainers;
 using Encore.TherapyData.DataContainer.Base;
-using Encore.Utility;
 using Encore.Logger;
 
-using Zentevik.Obtedex.TherapyDataContainers;
-using Zentevik.Obtedex.TherapyDataContainers.Base;
 using Zentevik.Obtedex.TherapyDataContainers.PSTD;
 using Zentevik.Obtedex.TherapyDataContainers.PTD;
 

@@ -1,6 +1,5 @@
 using System;
 using Encore.PTD.DataContainers;
-using Encore.Utilities.Resources;
 using System.Xml;
 
 namespace Encore.DAL.Serialization.PTDv1
@@ -101,7 +100,7 @@ namespace Encore.DAL.Serialization.PTDv1
 
         public override int EventTypeCode
         {
-            get { return (int)DeviceEventType.PressurePointEvent; }
+            get { return (int)DeviceEventCategory.PressurePoint; }
         }
 
         public override int EventSubTypeCode

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using Encore.PTD.DataContainers;
-using Encore.Utilities.Resources;
 using Encore.Utilities;
 
 namespace Encore.DAL.Serialization.PTDv1

@@ -95,13 +95,12 @@ namespace Encore.DAL.Serialization.PTDv1
         /// <returns></returns>
         private static bool IsIntermediary(StateChangeEventType stcevType)
         {
-            // These six types, including None, are the ones marked intermediary; any other type
-            // leaves the flag at its base default.
+            // These five types are the ones marked intermediary; any other type leaves the flag at
+            // its base default.
             if (stcevType == StateChangeEventType.BlowerOn ||
                 stcevType == StateChangeEventType.BlowerOff ||
                 stcevType == StateChangeEventType.Reconnect ||
                 stcevType == StateChangeEventType.Disconnect ||
-                stcevType == StateChangeEventType.None ||
                 stcevType == StateChangeEventType.RampComplete)
             {
                 return true;

@@ -6,9 +6,6 @@ using Zentevik.Obtedex.TherapyDataContainers.PTD;
 using Zentevik.Obtedex.TherapyDataContainers.PTD.Periodic;
 using Zentevik.Obtedex.TherapyDataContainers.PTD.Events;
 using Zentevik.Obtedex.TherapyDataContainers.PTD.Statistics;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.PatientCustomization;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.PracticeCustomization;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD.SupplierCustomization;
 using Encore.DataContainers;
 using Encore.DAL.Serialization.Types;
 using Encore.Utilities;
@@ -39,7 +36,7 @@ namespace Encore.DAL.Serialization.PTDv1
         {
             get
             {
-                return StoredTherapyDataTypes.PTD;
+                return StoredTherapyDataTypes.PatientTherapyDeviceData;
             }
         }
 

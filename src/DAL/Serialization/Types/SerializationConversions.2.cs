@@ -3,7 +3,6 @@ using Encore.Utilities;
 using Encore;
 using Encore.TherapyData;
 using Encore.TherapyData.DataContainer.Base;
-using Encore.TherapyData.DataContainer.PSTD;
 
 namespace Encore.DAL.Serialization.Types
 {
@@ -252,6 +251,7 @@ namespace Encore.DAL.Serialization.Types
                 case DeviceDataSource.UDF_V2_Xpap_Family_FC5_BasicCompliance: return Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.UDF_V2_Xpap_Family_FC5_BasicCompliance;
                 case DeviceDataSource.UDF_V3_Xpap_Family_FC6_BasicCompliance: return Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.UDF_V3_Xpap_Family_FC6_BasicCompliance;
                 case DeviceDataSource.UDF_V3_Xpap_Family_FC6_SuperCompliance: return Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.UDF_V3_Xpap_Family_FC6_SuperCompliance;
+                case DeviceDataSource.UDF_V2_Vent_Family_FC5: return Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.UDF_V2_Vent_Family_FC5;
                 // Invalid maps to Invalid instead of throwing, so an unset or invalid source still
                 // serializes.
                 case DeviceDataSource.Invalid: return Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.Invalid;

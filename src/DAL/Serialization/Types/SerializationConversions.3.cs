@@ -1,13 +1,14 @@
 using System;
 using DC = Encore.TherapyData.DataContainer.Base;
 using EDC = Encore.DataContainers;
-using PTD = Encore.PTD.DataContainers;
 using YVH = Zentevik.Obtedex.TherapyDataContainers;
 using YVHBase = Zentevik.Obtedex.TherapyDataContainers.Base;
 using YVHPTD = Zentevik.Obtedex.TherapyDataContainers.PTD;
 
 namespace Encore.DAL.Serialization.Types
 {
+    using PTD = Encore.PTD.DataContainers;
+
     public static partial class SerializationConversions
     {
         /// <summary>

@@ -2,10 +2,11 @@ using System;
 
 using Encore.PTD.DataContainers;
 
-using PTD = Zentevik.Obtedex.TherapyDataContainers.PTD;
 
 namespace Encore.DAL.Serialization.Types
 {
+    using PTD = Zentevik.Obtedex.TherapyDataContainers.PTD;
+
     public static partial class SerializationConversions
     {
         #region Serialization Conversions
@@ -360,6 +361,8 @@ namespace Encore.DAL.Serialization.Types
                     return TherapyEventType.ClearAirwayApnea;
                 case PTD.TherapyEventType.ClearAirwayHypopnea:
                     return TherapyEventType.ClearAirwayHypopnea;
+                case PTD.TherapyEventType.MicroPI:
+                    return TherapyEventType.MicroPI;
                 // Invalid maps back to Invalid, so an unset event type read from the device format
                 // does not raise an exception.
                 case PTD.TherapyEventType.Invalid:

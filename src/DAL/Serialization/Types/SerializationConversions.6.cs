@@ -2,10 +2,7 @@ namespace Encore.DAL.Serialization.Types
 {
 	using System;
 
-	using Logger;
-    using Utilities;
 
-    using Encore.DAL.Types;
 
 	///<summary>
 	///Encapsulates the conversion logic for serialization.

@@ -103,6 +103,10 @@ namespace Encore.DAL.Serialization.Types
 					return MMAPTypes.NRAHIndex;
 				case Zentevik.Obtedex.TherapyDataContainers.PTD.MMAPTypes.HypopneaIndex:
 					return MMAPTypes.HypopneaIndex;
+				case Zentevik.Obtedex.TherapyDataContainers.PTD.MMAPTypes.ObstructedAirwayHypopneaIndex:
+					return MMAPTypes.ObstructedAirwayHypopneaIndex;
+				case Zentevik.Obtedex.TherapyDataContainers.PTD.MMAPTypes.ClearAirwayHypopneaIndex:
+					return MMAPTypes.ClearAirwayHypopneaIndex;
 				case Zentevik.Obtedex.TherapyDataContainers.PTD.MMAPTypes.FlowLimitationIndex:
 					return MMAPTypes.FlowLimitationIndex;
 				case Zentevik.Obtedex.TherapyDataContainers.PTD.MMAPTypes.SevereSnoreIndex:

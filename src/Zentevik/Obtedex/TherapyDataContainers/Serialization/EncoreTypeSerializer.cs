@@ -206,7 +206,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Serialization
             {
                 case StoredTherapyDataTypes.PatientTherapyDeviceData:
                     return (EncoreBinarySerializedTypes.PatientTherapyDeviceData);
-                case StoredTherapyDataTypes.Channel:
+                case StoredTherapyDataTypes.PeriodicChannels:
                     return (EncoreBinarySerializedTypes.Channel);
                 case StoredTherapyDataTypes.SummarizedDay:
                     return (EncoreBinarySerializedTypes.SummarizedDay);
