@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using Encore.DAL.Serialization;
+using Encore.DataContainers;
 
 namespace StoreAndLoad
 {
@@ -10,8 +12,8 @@ namespace StoreAndLoad
     {
         private static int Main()
         {
-            ImEncoreVersioned empty = new ImEncoreVersioned();
-            Console.WriteLine("A new record: version {0}, kind {1}", empty.Version, empty.VersionedType);
+            TypeConverter modeNames = TypeDescriptor.GetConverter(typeof(TherapyModes));
+            Console.WriteLine("Therapy mode {0} shows as \"{1}\"", TherapyModes.AutoCPAPwithCFlex, modeNames.ConvertToString(TherapyModes.AutoCPAPwithCFlex));
             return 0;
         }
     }
