@@ -122,6 +122,140 @@ namespace Encore.DAL.Serialization
 
             return status;
         }
+
+        internal static EncoreSerializationStatus Serialize(PatientSummarizedTherapyData pstd, out ImEncoreVersioned versionedEncoreType)
+        {
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
+            versionedEncoreType = null;
+
+            try
+            {
+                PSTDv2.VersionPSTDasV2 dataVersion = new PSTDv2.VersionPSTDasV2();
+                PSTDv2.PatientSummarizedTherapyDataV2 serializable;
+                status = PSTDv2.VersionPSTDasV2.ApplyVersioning(pstd, out serializable);
+
+                if (status == EncoreSerializationStatus.Success)
+                {
+                    versionedEncoreType = storeVersioned(dataVersion.Version, dataVersion.Type, serializable);
+                }
+            }
+            catch (System.Exception e)
+            {
+                Log.LogError("EncoreVersionedSerializer:Serialize - SystemException Caught", e, MethodBase.GetCurrentMethod().DeclaringType);
+                status = EncoreSerializationStatus.Failure_Serializing;
+            }
+
+            return status;
+        }
+
+        // VersionPSTDasV2.Type names the whole PSTD, so a day and a session are tagged with the
+        // kind their readers check.
+        internal static EncoreSerializationStatus Serialize(SummarizedDay summarizedDay, out ImEncoreVersioned versionedEncoreType)
+        {
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
+            versionedEncoreType = null;
+
+            try
+            {
+                PSTDv2.VersionPSTDasV2 dataVersion = new PSTDv2.VersionPSTDasV2();
+                PSTDv2.SummarizedDay serializable;
+                status = PSTDv2.VersionPSTDasV2.ApplyVersioning(summarizedDay, out serializable);
+
+                if (status == EncoreSerializationStatus.Success)
+                {
+                    versionedEncoreType = storeVersioned(dataVersion.Version, StoredTherapyDataTypes.SummarizedDay, serializable);
+                }
+            }
+            catch (System.Exception e)
+            {
+                Log.LogError("EncoreVersionedSerializer:Serialize - SystemException Caught", e, MethodBase.GetCurrentMethod().DeclaringType);
+                status = EncoreSerializationStatus.Failure_Serializing;
+            }
+
+            return status;
+        }
+
+        internal static EncoreSerializationStatus Serialize(SummarizedSession summarizedSession, out ImEncoreVersioned versionedEncoreType)
+        {
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
+            versionedEncoreType = null;
+
+            try
+            {
+                PSTDv2.VersionPSTDasV2 dataVersion = new PSTDv2.VersionPSTDasV2();
+                PSTDv2.SummarizedSession serializable;
+                status = PSTDv2.VersionPSTDasV2.ApplyVersioning(summarizedSession, out serializable);
+
+                if (status == EncoreSerializationStatus.Success)
+                {
+                    versionedEncoreType = storeVersioned(dataVersion.Version, StoredTherapyDataTypes.SummarizedSession, serializable);
+                }
+            }
+            catch (System.Exception e)
+            {
+                Log.LogError("EncoreVersionedSerializer:Serialize - SystemException Caught", e, MethodBase.GetCurrentMethod().DeclaringType);
+                status = EncoreSerializationStatus.Failure_Serializing;
+            }
+
+            return status;
+        }
+
+        internal static EncoreSerializationStatus Serialize(HealthStats healthStats, out ImEncoreVersioned versionedEncoreType)
+        {
+            EncoreSerializationStatus status = EncoreSerializationStatus.Unknown;
+            versionedEncoreType = null;
+
+            try
+            {
+                Zentevik.Obtedex.TherapyDataContainers.Serialization.HealthStatsV1.VersionHealthStatsAsV1 dataVersion = new Zentevik.Obtedex.TherapyDataContainers.Serialization.HealthStatsV1.VersionHealthStatsAsV1();
+                Zentevik.Obtedex.TherapyDataContainers.Serialization.HealthStatsV1.HealthStats serializable;
+                status = Zentevik.Obtedex.TherapyDataContainers.Serialization.HealthStatsV1.VersionHealthStatsAsV1.ApplyVersioning(healthStats, out serializable);
+
+                if (status == EncoreSerializationStatus.Success)
+                {
+                    // health statistics are stored in their own byte layout, not as a BinaryFormatter graph
+                    byte[] serializedData;
+                    status = Zentevik.Obtedex.TherapyDataContainers.Serialization.HealthStatsV1.HealthStatsSerializer.Serialize(serializable, out serializedData);
+
+                    if (status == EncoreSerializationStatus.Success)
+                    {
+                        versionedEncoreType = new ImEncoreVersioned();
+                        versionedEncoreType.Version = dataVersion.Version;
+                        versionedEncoreType.VersionedType = dataVersion.Type;
+                        versionedEncoreType.SerializedData = serializedData;
+                    }
+                }
+            }
+            catch (System.Exception e)
+            {
+                Log.LogError("EncoreVersionedSerializer:Serialize - SystemException Caught", e, MethodBase.GetCurrentMethod().DeclaringType);
+                status = EncoreSerializationStatus.Failure_Serializing;
+            }
+
+            return status;
+        }
+
+        /// <summary>
+        /// Serializes a versioned object to a BinaryFormatter graph and tags it with its version and kind.
+        /// </summary>
+        private static ImEncoreVersioned storeVersioned(int version, StoredTherapyDataTypes type, object serializable)
+        {
+            byte[] serializedData;
+
+            // serialize the data off to a memory stream
+            using (MemoryStream memStream = new MemoryStream())
+            {
+                BinaryFormatter serializer = new BinaryFormatter();
+                serializer.Serialize(memStream, serializable);
+                serializedData = memStream.ToArray();
+            }
+
+            ImEncoreVersioned versionedEncoreType = new ImEncoreVersioned();
+            versionedEncoreType.Version = version;
+            versionedEncoreType.VersionedType = type;
+            versionedEncoreType.SerializedData = serializedData;
+            return versionedEncoreType;
+        }
                
         internal static EncoreSerializationStatus DeSerializePTD(ImEncoreVersioned versionedEncoreType, out PatientTherapyDeviceData ptd)
         {
@@ -336,9 +470,10 @@ namespace Encore.DAL.Serialization
                             PSTDv2.PatientSummarizedTherapyDataV2 deserializedData = (PSTDv2.PatientSummarizedTherapyDataV2)formatter.Deserialize(memStream);
                             status = PSTDv2.DVersionPSTDasV2.RemoveVersioning(deserializedData, out deserializedPSTD);
                         }
-                        status = EncoreSerializationStatus.Success;
-
-                        pstd = deserializedPSTD;
+                        if (status == EncoreSerializationStatus.Success)
+                        {
+                            pstd = deserializedPSTD;
+                        }
 
                         break;
 
@@ -408,9 +543,10 @@ namespace Encore.DAL.Serialization
                             PSTDv2.SummarizedSession deserializedData = (PSTDv2.SummarizedSession)formatter.Deserialize(memStream);
                             status = PSTDv2.DVersionPSTDasV2.RemoveVersioning(deserializedData, out deserializedSummarizedSession);
                         }
-                        status = EncoreSerializationStatus.Success;
-
-                        summarizedSession = deserializedSummarizedSession;
+                        if (status == EncoreSerializationStatus.Success)
+                        {
+                            summarizedSession = deserializedSummarizedSession;
+                        }
 
                         break;
 
@@ -462,8 +598,10 @@ namespace Encore.DAL.Serialization
                             status = PSTDv1.DVersionPSTDasV1.RemoveVersioning(deserializedData, out deserializedSummarizedDay);
                         }
 
-                        status = EncoreSerializationStatus.Success;
-                        summarizedDay = deserializedSummarizedDay;
+                        if (status == EncoreSerializationStatus.Success)
+                        {
+                            summarizedDay = deserializedSummarizedDay;
+                        }
 
                         break;
 

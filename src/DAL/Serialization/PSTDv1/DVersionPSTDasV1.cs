@@ -233,7 +233,7 @@ namespace Encore.DAL.Serialization.PSTDv1
 					{
 						// The key starts at zero for each histogram type, so an empty first row is
 						// stored under pressure 0.
-						key = pstd1HistDataRow.Pressure;
+						key = (int)pstd1HistDataRow.Pressure;
 						Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData tmp = new Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData(pstd1HistDataRow.Pressure);
 						tmp.CpapCounterAtPressure = pstd1HistDataRow.CpapCounterAtPressure;
 						tmp.EpapCounterAtPressure = pstd1HistDataRow.EpapCounterAtPressure;
@@ -272,6 +272,8 @@ namespace Encore.DAL.Serialization.PSTDv1
 				dSummarizedDay.Suspect = versionedSummarizedDay.DuplicateType == (int)Zentevik.Obtedex.TherapyDataContainers.PSTD.DuplicateDayType.DuplicateDayDetected;
 				dSummarizedDay.BlowerTimeDuration = versionedSummarizedDay.BlowerTimeDuration;
                 dSummarizedDay.ConnectTimeDuration = versionedSummarizedDay.ConnectTimeDuration;
+				dSummarizedDay.LastOfDayDeviceDataSource = (DeviceDataSource)(int)versionedSummarizedDay.LastOfDayDeviceDataSource;
+				dSummarizedDay.LastOfDayTherapyMode = (TherapyModes)(int)versionedSummarizedDay.LastOfDayTherapyMode;
 				//~ Unversion session info
 				{
 					// Intersecting sessions are required, because a null array makes the whole day
@@ -740,7 +742,7 @@ namespace Encore.DAL.Serialization.PSTDv1
 				    tmp.TherapyMode = (TherapyModes)(int)histogramData[i][j].TherapyMode;
 					// Rows are keyed by their own pressure, and a later row with the same pressure
 					// replaces the earlier one.
-					dVal[tmp.Pressure] = tmp;
+					dVal[(int)tmp.Pressure] = tmp;
 				}
 				histogram[pressHist] = dVal;
 			}

@@ -238,6 +238,7 @@ namespace Encore.DAL.Serialization.PSTDv1
                 SummarizedDay sd = new SummarizedDay(Conversions.DateTimeToCtimeStructure(pstdSummarizedDay.Day), (uint)pstdSummarizedDay.SleepZoneOffset.TotalSeconds, timeZoneOffset);
                 sd.BlowerTimeDuration = pstdSummarizedDay.BlowerTimeDuration;
                 sd.ConnectTimeDuration = pstdSummarizedDay.ConnectTimeDuration;
+                sd.DuplicateType = (byte)(pstdSummarizedDay.Suspect ? DuplicateDayType.DuplicateDayDetected : DuplicateDayType.None);
 
                 DaySessionInfo[] daySessionInfo;
                 // This result is required: a null IntersectingSessions list makes the conversion
@@ -503,7 +504,7 @@ namespace Encore.DAL.Serialization.PSTDv1
                             // form.
                             newItem.DeviceDataSourceType = (byte)historyItem.DeviceDataSource;
                             newItem.EpapCounterAtPressure = historyItem.EpapCounterAtPressure;
-                            newItem.IpapCounterAtPressure = historyItem.IpapCounterAtPressure;
+                            newItem.IpapCounterAtPressure = historyItem.IpapCounterAtPressure != 0 ? historyItem.IpapCounterAtPressure : historyItem.CpapCounterAtPressure;
                             newItem.TherapyMode = (byte)historyItem.TherapyMode;
 
                             histogramData[i][j][n] = newItem;
@@ -804,7 +805,7 @@ namespace Encore.DAL.Serialization.PSTDv1
                     hist.CpapCounterAtPressure = historyItem.CpapCounterAtPressure;
                     hist.DeviceDataSourceType = (byte)historyItem.DeviceDataSource;
                     hist.EpapCounterAtPressure = historyItem.EpapCounterAtPressure;
-                    hist.IpapCounterAtPressure = historyItem.IpapCounterAtPressure;
+                    hist.IpapCounterAtPressure = historyItem.IpapCounterAtPressure != 0 ? historyItem.IpapCounterAtPressure : historyItem.CpapCounterAtPressure;
                     hist.TherapyMode = (byte)historyItem.TherapyMode;
 
                     histogramData[i][j] = hist;

@@ -361,6 +361,8 @@ namespace Encore.DAL.Serialization.PSTDv2
                 peek.Suspect = (1 == versionedSummarizedDay.DuplicateType);
                 peek.BlowerTimeDuration = versionedSummarizedDay.BlowerTimeDuration;
                 peek.ConnectTimeDuration = versionedSummarizedDay.ConnectTimeDuration;
+                peek.LastOfDayDeviceDataSource = (Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource)((int)versionedSummarizedDay.LastOfDayDeviceDataSource);
+                peek.LastOfDayTherapyMode = (Zentevik.Obtedex.TherapyDataContainers.TherapyModes)((int)versionedSummarizedDay.LastOfDayTherapyMode);
 
                 #region Convert Arrays to Dictionaries
 

@@ -243,6 +243,7 @@ namespace Encore.DAL.Serialization.PSTDv2
 
                 workingTranslated.BlowerTimeDuration = pstdSummarizedDay.BlowerTimeDuration;
                 workingTranslated.ConnectTimeDuration = pstdSummarizedDay.ConnectTimeDuration;
+                workingTranslated.DuplicateType = (byte)(pstdSummarizedDay.Suspect ? DuplicateDayType.DuplicateDayDetected : DuplicateDayType.None);
 
                 // Intersecting sessions are converted first. If this returns false, none of the
                 // later day parts are looked at.
@@ -477,7 +478,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                             // for storage.
                             tmpData.DeviceDataSourceType = (byte)typeData.DeviceDataSource;
                             tmpData.EpapCounterAtPressure = typeData.EpapCounterAtPressure;
-                            tmpData.IpapCounterAtPressure = typeData.IpapCounterAtPressure;
+                            tmpData.IpapCounterAtPressure = typeData.IpapCounterAtPressure != 0 ? typeData.IpapCounterAtPressure : typeData.CpapCounterAtPressure;
                             tmpData.TherapyMode = (byte)typeData.TherapyMode;
                             histogramData[mainArrayIndex][i][j++] = tmpData;
                         }
@@ -826,7 +827,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                     tmpData.CpapCounterAtPressure = data.CpapCounterAtPressure;
                     tmpData.DeviceDataSourceType = (byte)data.DeviceDataSource;
                     tmpData.EpapCounterAtPressure = data.EpapCounterAtPressure;
-                    tmpData.IpapCounterAtPressure = data.IpapCounterAtPressure;
+                    tmpData.IpapCounterAtPressure = data.IpapCounterAtPressure != 0 ? data.IpapCounterAtPressure : data.CpapCounterAtPressure;
                     tmpData.TherapyMode = (byte)data.TherapyMode;
                     histogramData[mainArrayIndex][i] = tmpData;
                     i++;

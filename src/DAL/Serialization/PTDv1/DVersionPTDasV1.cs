@@ -887,7 +887,7 @@ namespace Encore.DAL.Serialization.PTDv1
                     PTD.Events.DeviceEvent newEvent;
                     switch (SerializationConversions.ConvertDeviceEventCategory(item.EventType))
                     {
-                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.ChangePressure:
+                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.PressureChange:
                         {
                             var pce = item as PressureChangeEvent;
                             newEvent = new PTD.Events.PressureChangeEvent(
@@ -897,7 +897,7 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.PressurePoints:
+                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.PressurePoint:
                         {
                             var ppe = item as PressurePointEvent;
                             newEvent = new PTD.Events.PressurePointEvent(
@@ -908,7 +908,7 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.SettingsChanges:
+                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.SettingsChange:
                         {
                             var sce = item as SettingsChangeEvent;
                             newEvent = new PTD.Events.SettingsChangeEvent(
@@ -918,7 +918,7 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.StateChanges:
+                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.StateChange:
                         {
                             var sce = item as StateChangeEvent;
                             newEvent = new PTD.Events.StateChangeEvent(
@@ -927,7 +927,7 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.TherapyEvents:
+                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.Therapy:
                         {
                             var te = item as TherapyEvent;
                             newEvent = new PTD.Events.TherapyEvent(
@@ -936,7 +936,7 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.DurationEvents:
+                    case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.DurationBasedTherapy:
                         {
                             var dte = item as DurationBasedTherapyEvent;
                             var tempEvent = new PTD.Events.DurationBasedTherapyEvent(
@@ -950,7 +950,7 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case PTD.DeviceEventCategory.FlowEvents:
+                    case PTD.DeviceEventCategory.Flow:
                         {
                             var fe = item as FlowEvent;
                             newEvent = new PTD.Events.FlowEvent(SerializationConversions.ConvertFlowEventType(fe.Type),
@@ -959,12 +959,12 @@ namespace Encore.DAL.Serialization.PTDv1
                             break;
                         }
 
-                    case PTD.DeviceEventCategory.SleepLinkOximetryEvents:
+                    case PTD.DeviceEventCategory.SleepLinkOximetry:
                         {
                             var sleo = item as SleepLinkOximetryEvent;
                             newEvent = new PTD.Events.SleepLinkOximetryEvent(
                                 SerializationConversions.ConvertSleepLinkOximetryEventTypes(sleo.Type),
-                                sleo.EventRelativeTime, sleo.Value);
+                                sleo.EventRelativeTime, sleo.EventValue);
                             DversionedSession.AddEvent(newEvent);
                             break;
                         }
@@ -1006,71 +1006,71 @@ namespace Encore.DAL.Serialization.PTDv1
                         switch (SerializationConversions.ConvertSessionSummaryTypes(
                             versionedSummary.SessionSummaryType))
                         {
-                        case PTD.SessionSummaryTypes.Classic:
+                        case PTD.SessionSummaryTypes.ST:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.SleepTrendSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.BilevelST:
-                        case PTD.SessionSummaryTypes.AutoST:
+                        case PTD.SessionSummaryTypes.ST2:
+                        case PTD.SessionSummaryTypes.ST3:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.SleepTrendSummary2(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.SmartAutoST:
+                        case PTD.SessionSummaryTypes.SAT:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.SmartAutoTrendSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.Ventilator:
+                        case PTD.SessionSummaryTypes.VT:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.VentilatorTrendSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.VS2ST:
+                        case PTD.SessionSummaryTypes.VT2:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.VentilatorTrendSummary2(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.VS3ST:
+                        case PTD.SessionSummaryTypes.VT3:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.VentilatorTrendSummary3(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.Classic_ST:
+                        case PTD.SessionSummaryTypes.CT:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.ClassicTrendSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.SyncST:
+                        case PTD.SessionSummaryTypes.SNCH:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.SynchronyTrendSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.Q50ST:
+                        case PTD.SessionSummaryTypes.QS2009:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.Q50SeriesSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));
                                 break;
                             }
 
-                        case PTD.SessionSummaryTypes.Yoda_ST:
+                        case PTD.SessionSummaryTypes.MERLIN:
                             {
                                 newSummary = new PTDStatistics.SessionSummary.YodaSummary(
                                     SerializationConversions.ConvertTherapyModes(versionedSession.TherapyMode));

@@ -759,12 +759,12 @@ namespace Encore.DAL.Serialization.PTDv1
                             safeEvent = new StateChangeEvent(SerializationConversions.ConvertStateChangeEventType(stateChangeEvent.Type), stateChangeEvent.EventRelativeTime);
                             versioned.Add(safeEvent);
                             break;
-                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.TherapyEvent:
+                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.Therapy:
                             Zentevik.Obtedex.TherapyDataContainers.PTD.Events.TherapyEvent tevt = (Zentevik.Obtedex.TherapyDataContainers.PTD.Events.TherapyEvent)_event;
                             safeEvent = new TherapyEvent(SerializationConversions.ConvertTherapyEventType(tevt.Type), tevt.EventRelativeTime, tevt.Value);
                             versioned.Add(safeEvent);
                             break;
-                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.DurationBasedTherapyEvent:
+                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.DurationBasedTherapy:
                             Zentevik.Obtedex.TherapyDataContainers.PTD.Events.DurationBasedTherapyEvent dbtEvt = (Zentevik.Obtedex.TherapyDataContainers.PTD.Events.DurationBasedTherapyEvent)_event;
                             safeEvent = new DurationBasedTherapyEvent(SerializationConversions.ConvertDurationBasedTherapyEventType(dbtEvt.Type), dbtEvt.EventRelativeTime, dbtEvt.Duration);
                             // The value is set after construction, because the constructor used
@@ -772,12 +772,12 @@ namespace Encore.DAL.Serialization.PTDv1
                             safeEvent.Value = dbtEvt.Value;
                             versioned.Add(safeEvent);
                             break;
-                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.LeakChange:
+                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.Flow:
                             Zentevik.Obtedex.TherapyDataContainers.PTD.Events.FlowEvent flowEvt = (Zentevik.Obtedex.TherapyDataContainers.PTD.Events.FlowEvent)_event;
                             safeEvent = new FlowEvent(SerializationConversions.ConvertFlowEventType(flowEvt.Type), flowEvt.EventRelativeTime, flowEvt.Value);
                             versioned.Add(safeEvent);
                             break;
-                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.SleepLinkOximetryEvent:
+                        case Zentevik.Obtedex.TherapyDataContainers.PTD.DeviceEventCategory.SleepLinkOximetry:
                             Zentevik.Obtedex.TherapyDataContainers.PTD.Events.SleepLinkOximetryEvent sloEvt = (Zentevik.Obtedex.TherapyDataContainers.PTD.Events.SleepLinkOximetryEvent)_event;
                             safeEvent = new SleepLinkOximetryEvent(SerializationConversions.ConvertSleepLinkOximetryEventTypes(sloEvt.Type), sloEvt.EventRelativeTime, sloEvt.Value);
                             versioned.Add(safeEvent);
@@ -843,8 +843,6 @@ namespace Encore.DAL.Serialization.PTDv1
             if(completeSummary != null)
             {
                 SessionSummary summary = new SessionSummary(SerializationConversions.ConvertSessionSummaryTypes(completeSummary.SessionSummaryType()));
-                // If no statistic is enumerated for any type, versionedSummary is never assigned
-                // and stays null even though the method returns true.
                 foreach(Zentevik.Obtedex.TherapyDataContainers.PTD.StatisticType statType in System.Enum.GetValues(typeof(Zentevik.Obtedex.TherapyDataContainers.PTD.StatisticType)))
                 {
                     System.Collections.IEnumerator it = completeSummary.GetStatisticsEnumerator(statType);
@@ -871,9 +869,9 @@ namespace Encore.DAL.Serialization.PTDv1
                                 summary.Add(counter);
                                 break;
                         }
-                        versionedSummary = summary;
                     }
                 }
+                versionedSummary = summary;
                 success = true;
             }
             return success;

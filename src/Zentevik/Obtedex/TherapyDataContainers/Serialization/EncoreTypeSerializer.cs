@@ -50,6 +50,66 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Serialization
             return EncoreVersionedSerializer.Serialize(sessionId, channel, out versionedType);
         }
 
+        /// <summary>
+        /// Same null guard; the summarized therapy data is stored as format 2.
+        /// </summary>
+        public static EncoreSerializationStatus Serialize(PatientSummarizedTherapyData pstd, out ImEncoreVersioned versionedType)
+        {
+            if (pstd == null)
+            {
+                versionedType = null;
+                return EncoreSerializationStatus.Failure_BadInputData;
+            }
+
+            // call the Versioned Serializer
+            return EncoreVersionedSerializer.Serialize(pstd, out versionedType);
+        }
+
+        /// <summary>
+        /// Same null guard; the day is stored as format 2.
+        /// </summary>
+        public static EncoreSerializationStatus Serialize(SummarizedDay summarizedDay, out ImEncoreVersioned versionedType)
+        {
+            if (summarizedDay == null)
+            {
+                versionedType = null;
+                return EncoreSerializationStatus.Failure_BadInputData;
+            }
+
+            // call the Versioned Serializer
+            return EncoreVersionedSerializer.Serialize(summarizedDay, out versionedType);
+        }
+
+        /// <summary>
+        /// Same null guard; the session is stored as format 2.
+        /// </summary>
+        public static EncoreSerializationStatus Serialize(SummarizedSession summarizedSession, out ImEncoreVersioned versionedType)
+        {
+            if (summarizedSession == null)
+            {
+                versionedType = null;
+                return EncoreSerializationStatus.Failure_BadInputData;
+            }
+
+            // call the Versioned Serializer
+            return EncoreVersionedSerializer.Serialize(summarizedSession, out versionedType);
+        }
+
+        /// <summary>
+        /// Same null guard; the health statistics are stored as format 1.
+        /// </summary>
+        public static EncoreSerializationStatus Serialize(HealthStats healthStats, out ImEncoreVersioned versionedType)
+        {
+            if (healthStats == null)
+            {
+                versionedType = null;
+                return EncoreSerializationStatus.Failure_BadInputData;
+            }
+
+            // call the Versioned Serializer
+            return EncoreVersionedSerializer.Serialize(healthStats, out versionedType);
+        }
+
         #endregion
 
         #region Get
@@ -197,8 +257,8 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Serialization
         }
 
         /// <summary>
-        /// Any stored type without a case here maps to PatientTherapyDeviceData, so a newly added
-        /// stored type must get its own case or the binary reader will receive the wrong type tag.
+        /// Each kind the binary reader reads has its case here. Any other stored type maps to
+        /// PatientTherapyDeviceData, so a kind added later needs its own case.
         /// </summary>
         private static EncoreBinarySerializedTypes MapStoredTherapyDataTypesToEncoreBinarySerializedTypes(StoredTherapyDataTypes type)
         {
@@ -206,6 +266,8 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Serialization
             {
                 case StoredTherapyDataTypes.PatientTherapyDeviceData:
                     return (EncoreBinarySerializedTypes.PatientTherapyDeviceData);
+                case StoredTherapyDataTypes.PatientSummarizedTherapyData:
+                    return (EncoreBinarySerializedTypes.PatientSummarizedTherapyData);
                 case StoredTherapyDataTypes.PeriodicChannels:
                     return (EncoreBinarySerializedTypes.Channel);
                 case StoredTherapyDataTypes.SummarizedDay:
