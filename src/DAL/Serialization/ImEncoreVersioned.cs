@@ -1,13 +1,6 @@
 using System;
 
-
-using Encore;
-using Encore.Logger;
-
-using Zentevik.Obtedex.TherapyDataContainers;
 using Zentevik.Obtedex.TherapyDataContainers.Base;
-using Zentevik.Obtedex.TherapyDataContainers.PSTD;
-using Zentevik.Obtedex.TherapyDataContainers.PTD;
 
 namespace Encore.DAL.Serialization
 {

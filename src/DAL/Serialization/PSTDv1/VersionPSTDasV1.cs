@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Encore.Logger;
 using Encore.Utilities;
 using Zentevik.Obtedex.TherapyDataContainers.PSTD;
 using Encore.DAL.Serialization.Types;

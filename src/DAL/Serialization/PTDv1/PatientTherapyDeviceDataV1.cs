@@ -5,10 +5,6 @@ using System.Collections.Generic;
 using Encore;
 using Encore.DataContainers;
 using Encore.TherapyData.DataContainer.Base;
-using Encore.Logger;
-
-using Zentevik.Obtedex.TherapyDataContainers.PSTD;
-using Zentevik.Obtedex.TherapyDataContainers.PTD;
 
 namespace Encore.DAL.Serialization.PTDv1
 {
