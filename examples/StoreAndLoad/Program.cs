@@ -60,11 +60,11 @@ namespace StoreAndLoad
 
             // Health statistics of one date.
             HealthStats health = new HealthStats(night.Date);
-            health.Stats.Add(HealthNotificationStatistics.UsageHours, 7f);
+            health.Stats.Add((HealthNotificationStatistics)0, 7f);
             Report("health statistics", EncoreTypeSerializer.Serialize(health, out stored), stored);
             HealthStats loadedHealth;
             EncoreTypeSerializer.DeSerializeHealthStats(stored, out loadedHealth);
-            Console.WriteLine("  loaded {0:d}: {1} = {2}", loadedHealth.Date, loadedHealth.Stats.Keys[0], loadedHealth.Stats.Values[0]);
+            Console.WriteLine("  loaded {0:d}: statistic {1} = {2}", loadedHealth.Date, loadedHealth.Stats.Keys[0], loadedHealth.Stats.Values[0]);
 
             // A therapy mode by its localized name.
             TypeConverter modeNames = TypeDescriptor.GetConverter(typeof(TherapyModes));

@@ -42,7 +42,7 @@ namespace Encore.DAL.Serialization.Tests
         public void HealthStatsOfFormat3Load()
         {
             HealthStats stored = new HealthStats(Summaries.Night);
-            stored.Stats.Add(HealthNotificationStatistics.LeakPercent, 12f);
+            stored.Stats.Add((HealthNotificationStatistics)1, 12f);
 
             Assert.Equal(EncoreSerializationStatus.Success, EncoreTypeSerializer.DeSerializeHealthStats(Summaries.Record(3, StoredTherapyDataTypes.HealthStats, stored), out HealthStats loaded));
             Assert.Equal(stored.Date, loaded.Date);

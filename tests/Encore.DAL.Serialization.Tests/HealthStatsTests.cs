@@ -19,9 +19,9 @@ namespace Encore.DAL.Serialization.Tests
         public void StoredHealthStatsLoadBackEqualLessTheNegativeOnes()
         {
             HealthStats stored = new HealthStats(Date);
-            stored.Stats.Add(HealthNotificationStatistics.UsageHours, 6.5f);
-            stored.Stats.Add(HealthNotificationStatistics.LeakPercent, -1f);
-            stored.Stats.Add(HealthNotificationStatistics.ApneaHypopneaIndex, 0f);
+            stored.Stats.Add((HealthNotificationStatistics)0, 6.5f);
+            stored.Stats.Add((HealthNotificationStatistics)1, -1f);
+            stored.Stats.Add((HealthNotificationStatistics)2, 0f);
 
             Assert.Equal(EncoreSerializationStatus.Success, EncoreTypeSerializer.Serialize(stored, out ImEncoreVersioned record));
             Assert.Equal(1, record.Version);
@@ -42,9 +42,9 @@ namespace Encore.DAL.Serialization.Tests
             Assert.Equal(Date, loaded.Date);
             Assert.Equal(new Dictionary<HealthNotificationStatistics, float>
             {
-                { HealthNotificationStatistics.UsageHours, 6.5f },
-                { HealthNotificationStatistics.LeakPercent, 12f },
-                { HealthNotificationStatistics.ApneaHypopneaIndex, 3.25f }
+                { (HealthNotificationStatistics)0, 6.5f },
+                { (HealthNotificationStatistics)1, 12f },
+                { (HealthNotificationStatistics)2, 3.25f }
             }, loaded.Stats);
         }
 

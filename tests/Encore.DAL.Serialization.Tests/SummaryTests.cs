@@ -137,18 +137,18 @@ namespace Encore.DAL.Serialization.Tests
             d.IntersectingSessions.Add(start, new DaySessionInfo(TimeSpan.FromMinutes(100), TimeSpan.FromMinutes(120), Info(start), start, TimeSpan.FromMinutes(415)));
             d.ConnectTimePOU.Add(new AbsoluteTimeDuration { AbsoluteDateTime = start, Duration = TimeSpan.FromMinutes(100) });
             d.BlowerTimePOU.Add(new AbsoluteTimeDuration { AbsoluteDateTime = start.AddMinutes(1), Duration = TimeSpan.FromMinutes(98) });
-            d.DayEvents[SessionEvents.Hypopnea] = new List<RelativeTimeData> { new RelativeTimeData(TimeSpan.FromSeconds(95), TimeSpan.FromSeconds(12), 1f, EventLocationWithinSession.InsideConnection) };
+            d.DayEvents[(SessionEvents)1] = new List<RelativeTimeData> { new RelativeTimeData(TimeSpan.FromSeconds(95), TimeSpan.FromSeconds(12), 1f, EventLocationWithinSession.InsideConnection) };
             d.DayStatistics[Statistics.Index_Apnea] = 2.5f;
             d.DayStatistics[Statistics.Index_NRAH] = -1f;
             d.DaySettings[Settings.Cpap] = 9.5f;
-            d.DayHistograms[HistogramCounterAtMeasuredValue.SecondsAtMeasuredValue] = new SortedList<int, List<HistogramCounterAtPressureData>>
+            d.DayHistograms[(HistogramCounterAtMeasuredValue)0] = new SortedList<int, List<HistogramCounterAtPressureData>>
             {
                 { 8, new List<HistogramCounterAtPressureData> { Bin(8.5f, 600f, 0f, 0f, TherapyModes.CPAP) } },
                 { 12, new List<HistogramCounterAtPressureData> { Bin(12f, 0f, 300f, 120f, TherapyModes.BiLevel) } }
             };
             if (withOximetry)
             {
-                d.EventsAtOximetryLevelHistogram[HistogramCounterAtMeasuredValue.ApneaCount] = new SortedList<int, List<HistogramCountersAtOxygenSaturationData>> { { 92, new List<HistogramCountersAtOxygenSaturationData> { Oxi(92, 4f) } } };
+                d.EventsAtOximetryLevelHistogram[(HistogramCounterAtMeasuredValue)1] = new SortedList<int, List<HistogramCountersAtOxygenSaturationData>> { { 92, new List<HistogramCountersAtOxygenSaturationData> { Oxi(92, 4f) } } };
             }
             return d;
         }
@@ -160,16 +160,16 @@ namespace Encore.DAL.Serialization.Tests
             s.SessionStatistics[Statistics.Index_Hypopnea] = 0f;
             s.SessionStatistics[Statistics.Index_NRAH] = -1f;
             s.SessionSettings[Settings.Cpap] = 9.5f;
-            s.SessionEvents[SessionEvents.Apnea] = new List<RelativeTimeData> { new RelativeTimeData(TimeSpan.FromSeconds(95), TimeSpan.FromSeconds(12), 1f, EventLocationWithinSession.InsideConnection) };
-            s.SessionEvents[SessionEvents.Snore] = new List<RelativeTimeData>();
-            s.EventsAtPressureHistogram[HistogramCounterAtMeasuredValue.SecondsAtMeasuredValue] = new SortedList<int, HistogramCounterAtPressureData>
+            s.SessionEvents[(SessionEvents)0] = new List<RelativeTimeData> { new RelativeTimeData(TimeSpan.FromSeconds(95), TimeSpan.FromSeconds(12), 1f, EventLocationWithinSession.InsideConnection) };
+            s.SessionEvents[(SessionEvents)2] = new List<RelativeTimeData>();
+            s.EventsAtPressureHistogram[(HistogramCounterAtMeasuredValue)0] = new SortedList<int, HistogramCounterAtPressureData>
             {
                 { 8, Bin(8.5f, 600f, 0f, 0f, TherapyModes.CPAP) },
                 { 12, Bin(12f, 0f, 300f, 120f, TherapyModes.BiLevel) }
             };
             if (withOximetry)
             {
-                s.EventsAtOximetryLevelHistogram[HistogramCounterAtMeasuredValue.ApneaCount] = new SortedList<int, HistogramCountersAtOxygenSaturationData> { { 92, Oxi(92, 4f) } };
+                s.EventsAtOximetryLevelHistogram[(HistogramCounterAtMeasuredValue)1] = new SortedList<int, HistogramCountersAtOxygenSaturationData> { { 92, Oxi(92, 4f) } };
             }
             s.MinIpapPressurePeriodic.Add(new RelativeTimePeriodicData(TimeSpan.FromSeconds(60), 30000u, new List<int> { 80, 85 }));
             s.MaxIpapPressurePeriodic.Add(new RelativeTimePeriodicData(TimeSpan.FromSeconds(60), 30000u, new List<int> { 120, 125 }));

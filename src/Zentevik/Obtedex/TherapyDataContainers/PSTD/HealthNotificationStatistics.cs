@@ -3,13 +3,11 @@ using System;
 namespace Zentevik.Obtedex.TherapyDataContainers.PSTD
 {
     /// <summary>
-    /// Health notification statistics; the numbers are the stored byte codes.
+    /// Health notification statistics, by the byte code they are stored under. The code defines no
+    /// names for them; a caller casts the stored code.
     /// </summary>
     [Serializable]
-    public enum HealthNotificationStatistics
+    public enum HealthNotificationStatistics : byte
     {
-        UsageHours = 0,
-        LeakPercent = 1,
-        ApneaHypopneaIndex = 2
     }
 }

@@ -3,13 +3,11 @@ using System;
 namespace Zentevik.Obtedex.TherapyDataContainers.PSTD
 {
     /// <summary>
-    /// What a histogram counts at each measured value; the numbers are the stored byte codes.
+    /// Kinds of histogram counter a summarized day or session holds, by the byte code they are
+    /// stored under. The code defines no names for them; a caller casts the stored code.
     /// </summary>
     [Serializable]
-    public enum HistogramCounterAtMeasuredValue
+    public enum HistogramCounterAtMeasuredValue : byte
     {
-        SecondsAtMeasuredValue = 0,
-        ApneaCount = 1,
-        HypopneaCount = 2
     }
 }

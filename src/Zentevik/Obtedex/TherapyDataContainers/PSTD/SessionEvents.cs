@@ -3,13 +3,11 @@ using System;
 namespace Zentevik.Obtedex.TherapyDataContainers.PSTD
 {
     /// <summary>
-    /// Kinds of event a summarized day or session holds; the numbers are the stored byte codes.
+    /// Kinds of event a summarized day or session holds, by the byte code they are stored under. The
+    /// code defines no names for them; a caller casts the stored code.
     /// </summary>
     [Serializable]
-    public enum SessionEvents
+    public enum SessionEvents : byte
     {
-        Apnea = 0,
-        Hypopnea = 1,
-        Snore = 2
     }
 }
