@@ -66,6 +66,21 @@ namespace Encore.DAL.Serialization.Tests
         }
 
         [Fact]
+        public void StoredEventsAtOneInstantSortBlowerOnFirstAndBlowerOffLast()
+        {
+            TimeSpan at = TimeSpan.FromMinutes(5);
+            PTDv1.DeviceEvent on = new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOn, at);
+            PTDv1.DeviceEvent off = new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOff, at);
+            List<PTDv1.DeviceEvent> events = new List<PTDv1.DeviceEvent> { off, new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOff, at), on, new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOn, at) };
+
+            events.Sort();
+
+            Assert.Equal(0, on.CompareTo(on));
+            Assert.Equal(0, off.CompareTo(events.Last(e => e != off)));
+            Assert.Equal(new[] { true, true, false, false }, events.Select(e => ((PTDv1.StateChangeEvent)e).Type == Encore.PTD.DataContainers.StateChangeEventType.BlowerOn));
+        }
+
+        [Fact]
         public void EverySummaryKindComesBackAsItselfEvenWithoutStatistics()
         {
             TherapyDeviceSummary[] kinds =

@@ -1,4 +1,5 @@
 using System;
+using Encore.TherapyData.DataContainer.Base;
 using Encore.Utilities;
 using Xunit;
 
@@ -14,6 +15,12 @@ namespace Encore.DAL.Serialization.Tests
 
             DateTime local = new DateTime(2024, 3, 31, 2, 30, 15, 900, DateTimeKind.Local);
             Assert.Equal(new DateTime(2024, 3, 31, 2, 30, 15), local.DateTimeToCtimeStructure().CtimeStructureToDateTime());
+        }
+
+        [Fact]
+        public void EveryImportSourceIsAnXmlDownload()
+        {
+            Assert.Equal(FormatTypes.XMLDeviceDataDownload, DeviceDataFormatType.FormatType(DeviceDataSource.EPImport_ClassicPlus));
         }
     }
 }

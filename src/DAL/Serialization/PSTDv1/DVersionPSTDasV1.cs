@@ -231,8 +231,6 @@ namespace Encore.DAL.Serialization.PSTDv1
 					List<Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData> nDVal = new List<Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData>();
 					foreach (HistogramCounterAtPressureData pstd1HistDataRow in histogramData[i][j])
 					{
-						// The key starts at zero for each histogram type, so an empty first row is
-						// stored under pressure 0.
 						key = (int)pstd1HistDataRow.Pressure;
 						Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData tmp = new Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData(pstd1HistDataRow.Pressure);
 						tmp.CpapCounterAtPressure = pstd1HistDataRow.CpapCounterAtPressure;
@@ -242,10 +240,13 @@ namespace Encore.DAL.Serialization.PSTDv1
 					    tmp.TherapyMode = (TherapyModes)(int)pstd1HistDataRow.TherapyMode;
 						nDVal.Add(tmp);
 					}
-					// Each row is stored under the pressure of its last element, so a row keeps
-					// whatever key the previous row left when it is empty, and a later row with
-					// the same last pressure replaces an earlier one rather than throwing.
-					dVal[key] = nDVal;
+					// Each row is stored under the pressure of its last element, and a later row with
+					// the same last pressure replaces an earlier one rather than throwing. An empty
+					// row has no pressure and no counts, so it is skipped, as the writer does.
+					if (nDVal.Count > 0)
+					{
+						dVal[key] = nDVal;
+					}
 				}
 				// The indexer is used here rather than Add, so a map that repeats a counter type
 				// keeps the last group instead of throwing.

@@ -244,8 +244,6 @@ namespace Encore.DAL.Serialization.PSTDv2
 
                 // Create a sorted list that will hold the pressure keyed 
                 SortedList<int, List<PSTD.HistogramCounterAtPressureData>> pressureBins = new SortedList<int, List<PSTD.HistogramCounterAtPressureData>>();
-                // Carries over between bins. An empty bin keeps the previous bin's key, or 0 for
-                // the first bin.
                 int lastPressureBin = 0;
 
                 // Loop through the data for the specified counter identifier
@@ -275,8 +273,12 @@ namespace Encore.DAL.Serialization.PSTDv2
                     }
 
                     // The indexer replaces any list already stored under the same key; it does not
-                    // throw on a repeated key.
-                    pressureBins[lastPressureBin] = pressureEntries;
+                    // throw on a repeated key. An empty bin has no key of its own and no counts, so
+                    // it is skipped, as the writer does.
+                    if (pressureEntries.Count > 0)
+                    {
+                        pressureBins[lastPressureBin] = pressureEntries;
+                    }
                 }
 
                 // A counter identifier that repeats in the map replaces the earlier counter's
@@ -290,8 +292,8 @@ namespace Encore.DAL.Serialization.PSTDv2
         /// <summary>
         /// Oximetry counterpart of DversionDayHistogram, with the same rules. The map and data
         /// arrays are parallel and the map's length drives the loop. A bin is keyed by its last
-        /// entry's oximetry level, and an empty bin reuses the previous key, or 0 for the first
-        /// bin. Repeated keys overwrite. Always returns true.
+        /// entry's oximetry level, and an empty bin is skipped. Repeated keys overwrite. Always
+        /// returns true.
         /// </summary>
         private static bool DversionDayOximetryHistogram(HistogramCountersAtOxygenSaturationData[][][] oximetryHistogramData, byte[] histogramCounterMap, Dictionary<PSTD.HistogramCounterAtMeasuredValue, SortedList<int, List<PSTD.HistogramCountersAtOxygenSaturationData>>> oximetryHistogram)
         {
@@ -328,7 +330,10 @@ namespace Encore.DAL.Serialization.PSTDv2
 
                     // The indexer overwrites an existing bin with the same key instead of
                     // throwing.
-                    oximetryBins[lastOximetryBin] = oximetryEntries;
+                    if (oximetryEntries.Count > 0)
+                    {
+                        oximetryBins[lastOximetryBin] = oximetryEntries;
+                    }
                 }
 
                 oximetryHistogram[counterIdentifier] = oximetryBins;

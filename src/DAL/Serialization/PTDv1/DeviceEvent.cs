@@ -133,25 +133,26 @@ namespace Encore.DAL.Serialization.PTDv1
                 // The blower checks come before the connection checks, so when both events are
                 // state changes at one instant a blower-on or blower-off decides the order even
                 // against a reconnect or disconnect.
-                if (thisDevOn || tempDevOff)
+                if ((thisDevOn && !tempDevOn) || (tempDevOff && !thisDevOff))
                 {
                     return -1;
                 }
-                else if (tempDevOn || thisDevOff)
+                else if ((tempDevOn && !thisDevOn) || (thisDevOff && !tempDevOff))
                 {
                     return 1;
                 }
-                else if (thisReconnect || tempDisconnect)
+                else if ((thisReconnect && !tempReconnect) || (tempDisconnect && !thisDisconnect))
                 {
                     return -1;
                 }
-                else if (tempReconnect || thisDisconnect)
+                else if ((tempReconnect && !thisReconnect) || (thisDisconnect && !tempDisconnect))
                 {
                     return 1;
                 }
             }
-            // Equal times with no power or connection change on either side return 0, so their
-            // order after a sort depends on the sort algorithm, not on this method.
+            // Equal times with no power or connection change on either side, or the same change on
+            // both, return 0, so their order after a sort depends on the sort algorithm, not on
+            // this method.
             return returnValue;
         }
         #endregion

@@ -43,6 +43,10 @@ namespace Encore.DAL.Serialization.PTDv1
                 {
                     intermediaryEventState = true;
                 }
+                else
+                {
+                    intermediaryEventState = false;
+                }
             }
         }
         internal override DeviceEventCategory EventType

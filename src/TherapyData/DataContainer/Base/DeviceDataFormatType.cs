@@ -12,14 +12,14 @@ namespace Encore.TherapyData.DataContainer.Base
         /// <returns>The format type, or Invalid if the source is not known.</returns>
         internal static FormatTypes FormatType(DeviceDataSource dataSource)
         {
-            // Sources not listed below, including EPImport_ClassicPlus and UDF_Diagnostics, fall
-            // through to Invalid.
+            // Sources not listed below, including UDF_Diagnostics, fall through to Invalid.
             FormatTypes formatType = FormatTypes.Invalid;
 
             switch (dataSource)
             {
                 // Every EPImport source, including SLOx, counts as an XML download.
                 case DeviceDataSource.EPImport_Classic:
+                case DeviceDataSource.EPImport_ClassicPlus:
                 case DeviceDataSource.EPImport_Synchrony:
                 case DeviceDataSource.EPImport_Sleep:
                 case DeviceDataSource.EPImport_Sleep2:
