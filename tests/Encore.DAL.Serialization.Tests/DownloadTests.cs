@@ -19,6 +19,8 @@ using Zentevik.Obtedex.TherapyDataContainers.Serialization;
 
 namespace Encore.DAL.Serialization.Tests
 {
+    using StateChange = Encore.PTD.DataContainers.StateChangeEventType;
+
     public class DownloadTests
     {
         private static readonly DateTime Night = new DateTime(2024, 5, 6, 22, 15, 0);
@@ -69,15 +71,16 @@ namespace Encore.DAL.Serialization.Tests
         public void StoredEventsAtOneInstantSortBlowerOnFirstAndBlowerOffLast()
         {
             TimeSpan at = TimeSpan.FromMinutes(5);
-            PTDv1.DeviceEvent on = new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOn, at);
-            PTDv1.DeviceEvent off = new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOff, at);
-            List<PTDv1.DeviceEvent> events = new List<PTDv1.DeviceEvent> { off, new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOff, at), on, new PTDv1.StateChangeEvent(Encore.PTD.DataContainers.StateChangeEventType.BlowerOn, at) };
+            PTDv1.DeviceEvent on = new PTDv1.StateChangeEvent(StateChange.BlowerOn, at), secondOn = new PTDv1.StateChangeEvent(StateChange.BlowerOn, at);
+            PTDv1.DeviceEvent off = new PTDv1.StateChangeEvent(StateChange.BlowerOff, at), secondOff = new PTDv1.StateChangeEvent(StateChange.BlowerOff, at);
+            List<PTDv1.DeviceEvent> events = new List<PTDv1.DeviceEvent> { off, secondOff, on, secondOn };
 
             events.Sort();
 
             Assert.Equal(0, on.CompareTo(on));
-            Assert.Equal(0, off.CompareTo(events.Last(e => e != off)));
-            Assert.Equal(new[] { true, true, false, false }, events.Select(e => ((PTDv1.StateChangeEvent)e).Type == Encore.PTD.DataContainers.StateChangeEventType.BlowerOn));
+            Assert.Equal(0, on.CompareTo(secondOn));
+            Assert.Equal(0, off.CompareTo(secondOff));
+            Assert.Equal(new[] { true, true, false, false }, events.Select(e => e == on || e == secondOn));
         }
 
         [Fact]

@@ -64,8 +64,8 @@ namespace Encore.DAL.Serialization.Tests
         [Fact]
         public void AnEmptyHistogramBinKeepsTheBinBeforeIt()
         {
-            SummarizedDay stored = Summaries.Day(Summaries.Night, withOximetry: true);
-            PSTDv1.VersionPSTDasV1.ApplyVersioning(Summaries.Day(Summaries.Night, false), out PSTDv1.SummarizedDay v1);
+            SummarizedDay stored = Summaries.Day(Summaries.Night, withOximetry: true), storedWithoutOximetry = Summaries.Day(Summaries.Night, false);
+            PSTDv1.VersionPSTDasV1.ApplyVersioning(storedWithoutOximetry, out PSTDv1.SummarizedDay v1);
             PSTDv2.VersionPSTDasV2.ApplyVersioning(stored, out PSTDv2.SummarizedDay v2);
             v1.EventsAtPressureHistogramData[0] = v1.EventsAtPressureHistogramData[0].Append(new PSTDv1.HistogramCounterAtPressureData[0]).ToArray();
             v2.EventsAtPressureHistogramData[0] = v2.EventsAtPressureHistogramData[0].Append(new PSTDv2.HistogramCounterAtPressureData[0]).ToArray();
@@ -73,7 +73,7 @@ namespace Encore.DAL.Serialization.Tests
 
             Assert.Equal(EncoreSerializationStatus.Success, EncoreTypeSerializer.DeSerializeDaySummarization(Summaries.Record(1, StoredTherapyDataTypes.SummarizedDay, v1), out SummarizedDay loaded1));
             Assert.Equal(EncoreSerializationStatus.Success, EncoreTypeSerializer.DeSerializeDaySummarization(Summaries.Record(2, StoredTherapyDataTypes.SummarizedDay, v2), out SummarizedDay loaded2));
-            Assert.Equal(Summaries.Dump(Summaries.Day(Summaries.Night, false)), Summaries.Dump(loaded1));
+            Assert.Equal(Summaries.Dump(storedWithoutOximetry), Summaries.Dump(loaded1));
             Assert.Equal(Summaries.Dump(stored), Summaries.Dump(loaded2));
         }
 
