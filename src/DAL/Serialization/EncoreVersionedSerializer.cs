@@ -276,10 +276,8 @@ namespace Encore.DAL.Serialization
                 switch (versionedEncoreType.Version)
                 {
                     case 1:
-                        byte[] serData = versionedEncoreType.SerializedData;
-
                         // deserialize the PTD
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -330,10 +328,8 @@ namespace Encore.DAL.Serialization
                 switch (versionedEncoreType.Version)
                 {
                     case 1:
-                        byte[] serData = versionedEncoreType.SerializedData;
-
                         // deserialize the Channels
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -388,10 +384,8 @@ namespace Encore.DAL.Serialization
                 switch (versionedEncoreType.Version)
                 {
                     case 1:
-                        byte[] serData = versionedEncoreType.SerializedData;
-
                         // deserialize the Waves
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -442,10 +436,8 @@ namespace Encore.DAL.Serialization
                 switch (versionedEncoreType.Version)
                 {                    
                     case 1:
-                        byte[] serData = versionedEncoreType.SerializedData;
-
                         // deserialize the PSTD
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -461,9 +453,8 @@ namespace Encore.DAL.Serialization
                         break;
 
                     case 2:
-                        serData = versionedEncoreType.SerializedData;
                         // deserialize the PSTD
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -514,10 +505,8 @@ namespace Encore.DAL.Serialization
                 switch (versionedEncoreType.Version)
                 {                    
                     case 1:
-                        byte[] serData = versionedEncoreType.SerializedData;
-
                         // deserialize the SummarizedSession
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -533,10 +522,8 @@ namespace Encore.DAL.Serialization
                         break;
 
                     case 2:
-                        serData = versionedEncoreType.SerializedData;
-
                         // deserialize the SummarizedSession
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -587,10 +574,8 @@ namespace Encore.DAL.Serialization
                 switch (versionedEncoreType.Version)
                 {                    
                     case 1:
-                        byte[] serData = versionedEncoreType.SerializedData;
-
                         // deserialize the SummarizedDay
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
@@ -606,10 +591,8 @@ namespace Encore.DAL.Serialization
                         break;
 
                     case 2:
-                        serData = versionedEncoreType.SerializedData;
-
                         // deserialize the SummarizedDay
-                        using (MemoryStream memStream = new MemoryStream(serData))
+                        using (MemoryStream memStream = new MemoryStream(versionedEncoreType.SerializedData))
                         {
                             BinaryFormatter formatter = new BinaryFormatter();
                             formatter.Binder = new AllowAllAssemblyVersionsDeserializationBinder();
