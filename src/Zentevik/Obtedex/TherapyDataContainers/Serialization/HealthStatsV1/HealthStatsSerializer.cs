@@ -41,7 +41,7 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Serialization.HealthStatsV1
                 // Add the HealthStatsStats data
                 foreach (float item in versionedHealthStats.StatisticsData)
                 {
-                    versionedValues.AddRange(BitConverter.GetBytes((float)item));
+                    versionedValues.AddRange(BitConverter.GetBytes(item));
                 }
 
                 serializedBytes = versionedValues.ToArray();
