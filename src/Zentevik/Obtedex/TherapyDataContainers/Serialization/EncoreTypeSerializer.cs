@@ -133,10 +133,10 @@ namespace Zentevik.Obtedex.TherapyDataContainers.Serialization
             return (EncoreVersionedSerializer.DeSerializeChannels(encoreVersioned, out channels));
         }
 
-        public static EncoreSerializationStatus DeSerializeChannel(ImEncoreVersioned encoreVersioned, out PTDperiodicChannel channels)
+        public static EncoreSerializationStatus DeSerializeChannel(ImEncoreVersioned encoreVersioned, out PTDperiodicChannel channel)
         {
             // call the Versioned Serializer
-            return (EncoreVersionedSerializer.DeSerializeChannel(encoreVersioned, out channels));
+            return (EncoreVersionedSerializer.DeSerializeChannel(encoreVersioned, out channel));
         }
 
         public static EncoreSerializationStatus DeSerializePSTD(ImEncoreVersioned encoreVersioned, out PatientSummarizedTherapyData pstd)
