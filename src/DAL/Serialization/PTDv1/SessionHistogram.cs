@@ -87,14 +87,13 @@ namespace Encore.DAL.Serialization.PTDv1
 
         IEnumerator<HistogramCountersAtPressure> IEnumerable<HistogramCountersAtPressure>.GetEnumerator()
         {
-            // The cast is redundant because List<T>.Enumerator already implements IEnumerator<T>;
-            // the enumerator fails if the list changes while it is in use.
-            return (IEnumerator<HistogramCountersAtPressure>)this.countersAtPressure.GetEnumerator();
+            // The enumerator fails if the list changes while it is in use.
+            return this.countersAtPressure.GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return (System.Collections.IEnumerator)this.countersAtPressure.GetEnumerator();
+            return this.countersAtPressure.GetEnumerator();
         }
 
         /// <summary>
@@ -103,7 +102,7 @@ namespace Encore.DAL.Serialization.PTDv1
         /// </summary>
         public IEnumerator<HistogramCountersAtPressure> GetEnumerator()
         {
-            return (IEnumerator<HistogramCountersAtPressure>)this.countersAtPressure.GetEnumerator();
+            return this.countersAtPressure.GetEnumerator();
         }
 
         #endregion

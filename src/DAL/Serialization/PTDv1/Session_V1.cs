@@ -95,7 +95,7 @@ namespace Encore.DAL.Serialization.PTDv1
         /// </summary>
         internal IEnumerator GetStatisticsEnumerator(StatisticType statisticType)
         {
-            return ((List<StatisticData>) sessionStatistics[(int)statisticType]).GetEnumerator();
+            return sessionStatistics[(int)statisticType].GetEnumerator();
         }
 
         internal SessionSummaryTypes SessionSummaryType
