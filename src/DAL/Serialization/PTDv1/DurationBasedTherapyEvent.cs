@@ -112,7 +112,7 @@ namespace Encore.DAL.Serialization.PTDv1
         {
             // Fixed type code for this event family; it must stay distinct from the other
             // DeviceEvent codes (1 to 8 are used).
-            get { return 9; }
+            get { return (int)DeviceEventCategory.DurationBasedTherapy; }
         }
  /// <summary>
         /// Event Subtype code for this event.

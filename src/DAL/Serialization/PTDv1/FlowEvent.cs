@@ -127,7 +127,7 @@ namespace Encore.DAL.Serialization.PTDv1
         public override int EventTypeCode
         {
             // Fixed type code for flow events; must stay unique among DeviceEvent subclasses.
-            get { return 7; }
+            get { return (int)DeviceEventCategory.Flow; }
         }
  /// <summary>
         /// Event Subtype code for this event.

@@ -99,7 +99,7 @@ namespace Encore.DAL.Serialization.PTDv1
         {
             // Fixed type code for pressure change events; must stay unique among DeviceEvent
             // subclasses.
-            get { return 2; }
+            get { return (int)DeviceEventCategory.PressureChange; }
         }
  /// <summary>
         /// Event Subtype code for this event.

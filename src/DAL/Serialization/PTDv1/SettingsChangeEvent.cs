@@ -94,7 +94,7 @@ namespace Encore.DAL.Serialization.PTDv1
         {
             // Fixed type code for settings change events; must stay unique among DeviceEvent
             // subclasses.
-            get { return 1; }
+            get { return (int)DeviceEventCategory.SettingsChange; }
         }
  /// <summary>
         /// Event Subtype code for this event.

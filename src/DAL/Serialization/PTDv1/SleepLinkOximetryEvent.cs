@@ -97,7 +97,7 @@ namespace Encore.DAL.Serialization.PTDv1
         public override int EventTypeCode
         {
             // Fixed type code for oximetry events; must stay unique among DeviceEvent subclasses.
-            get { return 6; }
+            get { return (int)DeviceEventCategory.SleepLinkOximetry; }
         }
  /// <summary>
         /// Event Subtype code for this event.

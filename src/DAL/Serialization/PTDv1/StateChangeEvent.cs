@@ -130,7 +130,7 @@ namespace Encore.DAL.Serialization.PTDv1
         {
             // Fixed type code for state change events; must stay unique among DeviceEvent
             // subclasses.
-            get { return 3; }
+            get { return (int)DeviceEventCategory.StateChange; }
         }
  /// <summary>
         /// Event Subtype code for this event.

@@ -98,7 +98,7 @@ namespace Encore.DAL.Serialization.PTDv1
         public override int EventTypeCode
         {
             // Fixed type code for therapy events; must stay unique among DeviceEvent subclasses.
-            get { return 4; }
+            get { return (int)DeviceEventCategory.Therapy; }
         }
  /// <summary>
         /// Event Subtype code for this event.

@@ -92,7 +92,7 @@ namespace Encore.DAL.Serialization.PTDv1
         public override int EventTypeCode
         {
             // Fixed type code for TimeAt events; must stay unique among DeviceEvent subclasses.
-            get { return 8; }
+            get { return (int)DeviceEventCategory.TimeAt; }
         }
  /// <summary>
         /// Event Subtype code for this event.
