@@ -834,7 +834,7 @@ namespace Encore.DAL.Serialization.PTDv1
 
                 if (versionedSession.EventLog != null && versionedSession.EventLog.Count > 0)
                 {
-                    if (!versionEventLog(versionedSession, tempSession))
+                    if (!DversionEventLog(versionedSession, tempSession))
                     {
                         return false;
                     }
@@ -847,8 +847,8 @@ namespace Encore.DAL.Serialization.PTDv1
                 {
                     // Only Q-series device data converts. Any other device-specific type fails the
                     // session, and with it the whole record.
-                    if (!versionDeviceSpecificData(versionedSession.DeviceSpecificTherapySessionData,
-                                                   out deviceSpecificTherapyData))
+                    if (!DversionDeviceSpecificData(versionedSession.DeviceSpecificTherapySessionData,
+                                                    out deviceSpecificTherapyData))
                     {
                         return false;
                     }
@@ -858,7 +858,7 @@ namespace Encore.DAL.Serialization.PTDv1
 
                 if ((versionedSession.PatientConnections != null) && (versionedSession.PatientConnections.Count > 0))
                 {
-                    if (!versionPatientConnections(versionedSession, tempSession))
+                    if (!DversionPatientConnections(versionedSession, tempSession))
                     {
                         return false;
                     }
@@ -877,7 +877,7 @@ namespace Encore.DAL.Serialization.PTDv1
         /// match its category comes out of the as cast as null, and the resulting
         /// NullReferenceException is caught by the public entry point.
         /// </summary>
-        private static bool versionEventLog(TherapySession versionedSession, PTD.TherapySession DversionedSession)
+        private static bool DversionEventLog(TherapySession versionedSession, PTD.TherapySession DversionedSession)
         {
             var ret_val = false;
             if ((versionedSession != null) && (DversionedSession != null))
@@ -1187,8 +1187,8 @@ namespace Encore.DAL.Serialization.PTDv1
         /// Copies each connection's start and duration onto the session's existing collection. It
         /// always returns true.
         /// </summary>
-        private static bool versionPatientConnections(TherapySession versiondSession,
-                                                      PTD.TherapySession DversionedSession)
+        private static bool DversionPatientConnections(TherapySession versiondSession,
+                                                       PTD.TherapySession DversionedSession)
         {
             var ret_val = true;
             foreach (PatientConnection versionedConnection in versiondSession.PatientConnections)
@@ -1204,8 +1204,8 @@ namespace Encore.DAL.Serialization.PTDv1
         /// Accepts only Q-series data, which maps to the Q50 container with its pressure-point
         /// logging mechanism converted. Any other type, or null, returns false with a null result.
         /// </summary>
-        private static bool versionDeviceSpecificData(DeviceSpecificTherapyData deviceSpecificData,
-                                                      out PTD.DeviceSpecificTherapyData DversionedDeviceSpecificData)
+        private static bool DversionDeviceSpecificData(DeviceSpecificTherapyData deviceSpecificData,
+                                                       out PTD.DeviceSpecificTherapyData DversionedDeviceSpecificData)
         {
             var ret_val = true;
             DversionedDeviceSpecificData = null;
