@@ -380,10 +380,9 @@ namespace Encore.DAL.Serialization.PSTDv2
                 int i = 0;
                 foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimeData entry in typeEventData.Value)
                 {
-                    TimeSpan timeInDay = entry.RelativeTime;
                     // The relative time and duration are truncated to whole seconds before
                     // storing.
-                    RelativeTimeData loggedEvent = new RelativeTimeData((uint)timeInDay.TotalSeconds, (uint)entry.Duration.TotalSeconds, entry.Value, SerializationConversions.ConvertEventLocationWithinSession(entry.LocationLogged));
+                    RelativeTimeData loggedEvent = new RelativeTimeData((uint)entry.RelativeTime.TotalSeconds, (uint)entry.Duration.TotalSeconds, entry.Value, SerializationConversions.ConvertEventLocationWithinSession(entry.LocationLogged));
                     dayEventData[nextArrayIndex][i] = loggedEvent;
                     i++;
                 }
@@ -933,9 +932,8 @@ namespace Encore.DAL.Serialization.PSTDv2
                 int i = 0;
                 foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimeData entry in typeEventData.Value)
                 {
-                    TimeSpan timeInDay = entry.RelativeTime;
                     // The relative time and duration are truncated to whole seconds.
-                    RelativeTimeData loggedEvent = new RelativeTimeData((uint)timeInDay.TotalSeconds, (uint)entry.Duration.TotalSeconds, entry.Value, SerializationConversions.ConvertEventLocationWithinSession(entry.LocationLogged));
+                    RelativeTimeData loggedEvent = new RelativeTimeData((uint)entry.RelativeTime.TotalSeconds, (uint)entry.Duration.TotalSeconds, entry.Value, SerializationConversions.ConvertEventLocationWithinSession(entry.LocationLogged));
                     sessionEventData[nextArrayIndex][i] = loggedEvent;
                     i++;
                 }
@@ -970,8 +968,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                 // gaps.
                 foreach (float value in stats.Values)
                 {
-                    float temp = (float)value;
-                    if (temp >= 0.0f) { numberOfStats++; }
+                    if (value >= 0.0f) { numberOfStats++; }
                 }
 
                 statisticsData = new float[numberOfStats];
@@ -1016,8 +1013,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                 // mis-sized.
                 foreach (float value in settings.Values)
                 {
-                    float temp = (float)value;
-                    if (temp >= 0.0f) { numberOfSettings++; }
+                    if (value >= 0.0f) { numberOfSettings++; }
                 }
 
                 settingsData = new float[numberOfSettings];
@@ -1103,11 +1099,10 @@ namespace Encore.DAL.Serialization.PSTDv2
                         sessionInfo.ChannelTypes[i] = (byte)nonVersioned.SessionInfo.ChannelTypes[i];
                     }
                 }
-                TimeSpan versionedSessionConnectTime = nonVersioned.SessionConnectDurationInDay;
 
                 // All three durations are truncated to whole seconds. For example, a connect time
                 // of 3600.5 s in the day is stored as 3600.
-                DaySessionInfo workingVersioned = new DaySessionInfo((uint)versionedSessionConnectTime.TotalSeconds, (uint)nonVersioned.SessionDurationInDay.TotalSeconds,
+                DaySessionInfo workingVersioned = new DaySessionInfo((uint)nonVersioned.SessionConnectDurationInDay.TotalSeconds, (uint)nonVersioned.SessionDurationInDay.TotalSeconds,
                                                                                 sessionInfo, nonVersioned.DayRelativeStartTime.DateTimeToCtimeStructure(), (uint)nonVersioned.TotalConnect.TotalSeconds);
 
                 versioned = workingVersioned;
