@@ -923,7 +923,7 @@ namespace Encore.DAL.Serialization.PSTDv2
                     t_histogramCounterAtPressureData.CounterAtOximetryLevel = histogramData[histogramMapIndex][oximetryDataListIndex].CounterAtOximetryLevel;
                     t_histogramCounterAtPressureData.DeviceDataSource = (Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource)((int)histogramData[histogramMapIndex][oximetryDataListIndex].DeviceDataSource);
                     // An entry with a repeated oximetry level replaces the earlier entry.
-                    oximetryBins[(int)t_histogramCounterAtPressureData.OximetryLevel] = t_histogramCounterAtPressureData;
+                    oximetryBins[t_histogramCounterAtPressureData.OximetryLevel] = t_histogramCounterAtPressureData;
                 }
 
                 oximetryHistogram[counterIdentifier] = oximetryBins;
