@@ -732,11 +732,11 @@ namespace Encore.DAL.Serialization.PSTDv2
                     // The periodic values are copied into a new array, so the stored data does not
                     // share the input list.
                     int[] periodicData = new int[minDataPoint.PeriodicData.Count];
-                    int i1 = 0;
+                    int i = 0;
 
-                    foreach (int dppd in minDataPoint.PeriodicData)
+                    foreach (int sample in minDataPoint.PeriodicData)
                     {
-                        periodicData[i1++] = dppd;
+                        periodicData[i++] = sample;
                     }
                     // The relative start is truncated to whole seconds. The period is passed
                     // through unchanged.
@@ -748,11 +748,11 @@ namespace Encore.DAL.Serialization.PSTDv2
                 foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData maxDataPoint in pstdSummarizedSession.MaxIpapPressurePeriodic)
                 {
                     int[] periodicData = new int[maxDataPoint.PeriodicData.Count];
-                    int i1 = 0;
+                    int i = 0;
 
-                    foreach (int dppd in maxDataPoint.PeriodicData)
+                    foreach (int sample in maxDataPoint.PeriodicData)
                     {
-                        periodicData[i1++] = dppd;
+                        periodicData[i++] = sample;
                     }
                     timePeriodicData[1][index++] = new RelativeTimePeriodicData((uint)maxDataPoint.RelativeTime.TotalSeconds, maxDataPoint.Period, periodicData);
                 }
@@ -974,14 +974,14 @@ namespace Encore.DAL.Serialization.PSTDv2
                 statisticsData = new float[numberOfStats];
                 statisticsMap = new byte[numberOfStats];
 
-                int foo = 0;
+                int i = 0;
                 foreach (KeyValuePair<Statistics, float> stat in stats)
                 {
                     if (stat.Value >= 0.0f)
                     {
-                        statisticsMap[foo] = (byte)stat.Key;
-                        statisticsData[foo] = stat.Value;
-                        foo++;
+                        statisticsMap[i] = (byte)stat.Key;
+                        statisticsData[i] = stat.Value;
+                        i++;
                     }
                 }
                 rc = true;
