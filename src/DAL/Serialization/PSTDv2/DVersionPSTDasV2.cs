@@ -918,12 +918,12 @@ namespace Encore.DAL.Serialization.PSTDv2
                 // Loop through the data for the specified counter identifier
                 for (int oximetryDataListIndex = 0; oximetryDataListIndex < oximetryDataCount; oximetryDataListIndex++)
                 {
-                    PSTD.HistogramCountersAtOxygenSaturationData t_histogramCounterAtPressureData = new PSTD.HistogramCountersAtOxygenSaturationData(
+                    PSTD.HistogramCountersAtOxygenSaturationData t_histogramCountersAtOxygenSaturationData = new PSTD.HistogramCountersAtOxygenSaturationData(
                         histogramData[histogramMapIndex][oximetryDataListIndex].OximetryLevel);
-                    t_histogramCounterAtPressureData.CounterAtOximetryLevel = histogramData[histogramMapIndex][oximetryDataListIndex].CounterAtOximetryLevel;
-                    t_histogramCounterAtPressureData.DeviceDataSource = (Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource)((int)histogramData[histogramMapIndex][oximetryDataListIndex].DeviceDataSource);
+                    t_histogramCountersAtOxygenSaturationData.CounterAtOximetryLevel = histogramData[histogramMapIndex][oximetryDataListIndex].CounterAtOximetryLevel;
+                    t_histogramCountersAtOxygenSaturationData.DeviceDataSource = (Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource)((int)histogramData[histogramMapIndex][oximetryDataListIndex].DeviceDataSource);
                     // An entry with a repeated oximetry level replaces the earlier entry.
-                    oximetryBins[t_histogramCounterAtPressureData.OximetryLevel] = t_histogramCounterAtPressureData;
+                    oximetryBins[t_histogramCountersAtOxygenSaturationData.OximetryLevel] = t_histogramCountersAtOxygenSaturationData;
                 }
 
                 oximetryHistogram[counterIdentifier] = oximetryBins;
@@ -1005,10 +1005,10 @@ namespace Encore.DAL.Serialization.PSTDv2
 
             if (null != settingsData && null != settingsMap && null != settings)
             {
-                for (int statisticsIndex = 0; statisticsIndex < settingsData.Length; statisticsIndex++)
+                for (int settingsIndex = 0; settingsIndex < settingsData.Length; settingsIndex++)
                 {
-                    PSTD.Settings statisticsType = (PSTD.Settings)settingsMap[statisticsIndex];
-                    settings[statisticsType] = settingsData[statisticsIndex];
+                    PSTD.Settings settingType = (PSTD.Settings)settingsMap[settingsIndex];
+                    settings[settingType] = settingsData[settingsIndex];
                 }
 
                 // Success!
