@@ -17,8 +17,8 @@ namespace Encore.DAL.Serialization.PSTDv2
             // Every new counter starts with TherapyMode 36 and DeviceDataSourceType 255 until a
             // caller assigns real values; code reading these fields must treat those numbers as
             // the unset state.
-            TherapyMode = 36;
-            DeviceDataSourceType = 255;
+            TherapyMode = (byte)Zentevik.Obtedex.TherapyDataContainers.TherapyModes.Invalid;
+            DeviceDataSourceType = (byte)Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.Invalid;
             this.EpapCounterAtPressure = 0;
             // Pressure has no setter, so the bin a counter belongs to is fixed at construction and
             // the sort order from CompareTo stays stable.
@@ -103,7 +103,7 @@ namespace Encore.DAL.Serialization.PSTDv2
         {
             // DeviceDataSource starts at 255 until a caller sets it; CounterAtOximetryLevel starts
             // at zero by default.
-            DeviceDataSource = 255;
+            DeviceDataSource = (byte)Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.Invalid;
             oximetryLevel = oximetryValue;
         }
 
@@ -411,8 +411,8 @@ namespace Encore.DAL.Serialization.PSTDv2
             BlowerTimeDuration = 0;
             // A day starts with the same unset markers as the pressure histogram, TherapyMode 36
             // and data source 255, until the last session of the day is applied.
-            LastOfDayTherapyMode = 36;
-            LastOfDayDeviceDataSource = 255;
+            LastOfDayTherapyMode = (byte)Zentevik.Obtedex.TherapyDataContainers.TherapyModes.Invalid;
+            LastOfDayDeviceDataSource = (byte)Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.Invalid;
             summarizedSleepZoneOffset = SleepZone;
             summarizedTimeZoneOffset = TimeZone;
             this.day = day;
