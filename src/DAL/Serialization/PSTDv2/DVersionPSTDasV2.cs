@@ -363,7 +363,7 @@ namespace Encore.DAL.Serialization.PSTDv2
 
                 // Only a DuplicateType of exactly 1 marks the day as suspect. Any other value,
                 // including 0, clears the flag.
-                peek.Suspect = (1 == versionedSummarizedDay.DuplicateType);
+                peek.Suspect = ((byte)DuplicateDayType.DuplicateDayDetected == versionedSummarizedDay.DuplicateType);
                 peek.BlowerTimeDuration = versionedSummarizedDay.BlowerTimeDuration;
                 peek.ConnectTimeDuration = versionedSummarizedDay.ConnectTimeDuration;
                 peek.LastOfDayDeviceDataSource = (Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource)((int)versionedSummarizedDay.LastOfDayDeviceDataSource);
