@@ -319,10 +319,10 @@ namespace Encore.DAL.Serialization.PSTDv1
 							List<Zentevik.Obtedex.TherapyDataContainers.PSTD.AbsoluteTimeDuration> nVal = new List<Zentevik.Obtedex.TherapyDataContainers.PSTD.AbsoluteTimeDuration>();
 							foreach (AbsoluteTimeDuration tmp in versionedSummarizedDay.AbsoluteTimeDurationData[1])
 							{
-								Zentevik.Obtedex.TherapyDataContainers.PSTD.AbsoluteTimeDuration connectTimeDurationData = new Zentevik.Obtedex.TherapyDataContainers.PSTD.AbsoluteTimeDuration();
-								connectTimeDurationData.AbsoluteDateTime = Encore.Utilities.Conversions.CtimeStructureToDateTime(tmp.AbsoluteDateTime);
-								connectTimeDurationData.Duration = TimeSpan.FromSeconds(tmp.Duration);
-								nVal.Add(connectTimeDurationData);
+								Zentevik.Obtedex.TherapyDataContainers.PSTD.AbsoluteTimeDuration blowerTimeDurationData = new Zentevik.Obtedex.TherapyDataContainers.PSTD.AbsoluteTimeDuration();
+								blowerTimeDurationData.AbsoluteDateTime = Encore.Utilities.Conversions.CtimeStructureToDateTime(tmp.AbsoluteDateTime);
+								blowerTimeDurationData.Duration = TimeSpan.FromSeconds(tmp.Duration);
+								nVal.Add(blowerTimeDurationData);
 							}
 							dSummarizedDay.BlowerTimePOU = nVal;
 						}
@@ -355,16 +355,16 @@ namespace Encore.DAL.Serialization.PSTDv1
 							if (versionedSummarizedDay.DayStatisticsData != null &&
 								versionedSummarizedDay.DayStatisticsMap != null)
 							{
-								Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Statistics, float> dSummarizedSessionStatistics = new Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Statistics, float>();
+								Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Statistics, float> dDayStatistics = new Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Statistics, float>();
 								foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.Statistics stat in Enum.GetValues(typeof(Zentevik.Obtedex.TherapyDataContainers.PSTD.Statistics)))
 								{
 									// Every defined statistic is set to -1 first, so any statistic
 									// the v1 map does not list keeps -1 in the result.
-									dSummarizedSessionStatistics.Add(stat, -1f);
+									dDayStatistics.Add(stat, -1f);
 								}
-								if (DversionSessionStatistics(versionedSummarizedDay.DayStatisticsData, versionedSummarizedDay.DayStatisticsMap, dSummarizedSessionStatistics))
+								if (DversionSessionStatistics(versionedSummarizedDay.DayStatisticsData, versionedSummarizedDay.DayStatisticsMap, dDayStatistics))
 								{
-									dSummarizedDay.DayStatistics = dSummarizedSessionStatistics;
+									dSummarizedDay.DayStatistics = dDayStatistics;
 								}
 								else
 								{
@@ -381,16 +381,16 @@ namespace Encore.DAL.Serialization.PSTDv1
 							if (versionedSummarizedDay.DaySettingsData != null &&
 								versionedSummarizedDay.DaySettingsMap != null)
 							{
-								Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings, float> dSummarizedSessionSettings = new Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings, float>();
-								foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings stat in Enum.GetValues(typeof(Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings)))
+								Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings, float> dDaySettings = new Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings, float>();
+								foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings setting in Enum.GetValues(typeof(Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings)))
 								{
 									// Every defined setting is set to -1 first, so any setting
 									// that v1 does not supply is left at -1.
-									dSummarizedSessionSettings.Add(stat, -1f);
+									dDaySettings.Add(setting, -1f);
 								}
-								if (DversionSessionSettings(versionedSummarizedDay.DaySettingsData, versionedSummarizedDay.DaySettingsMap, dSummarizedSessionSettings))
+								if (DversionSessionSettings(versionedSummarizedDay.DaySettingsData, versionedSummarizedDay.DaySettingsMap, dDaySettings))
 								{
-									dSummarizedDay.DaySettings = dSummarizedSessionSettings;
+									dSummarizedDay.DaySettings = dDaySettings;
 								}
 								else
 								{
@@ -518,7 +518,7 @@ namespace Encore.DAL.Serialization.PSTDv1
 			DversionedSummarizedSessions = null;
 			if (versionedSummarizedSessions != null)
 			{
-				SortedList<DateTime, Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession> session = new SortedList<DateTime, Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession>();
+				SortedList<DateTime, Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession> sessions = new SortedList<DateTime, Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession>();
 				foreach (SummarizedSession pstdV1SummarizedSession in versionedSummarizedSessions)
 				{
 					Zentevik.Obtedex.TherapyDataContainers.PSTD.SummarizedSession dVersionedSummarizedSession = null;
@@ -533,10 +533,10 @@ namespace Encore.DAL.Serialization.PSTDv1
 						// Sessions are keyed by start time, so two sessions that start at the same
 						// time make Add throw, which the public caller turns into
 						// Failure_Versioning.
-						session.Add(dVersionedSummarizedSession.Information.StartTime, dVersionedSummarizedSession);
+						sessions.Add(dVersionedSummarizedSession.Information.StartTime, dVersionedSummarizedSession);
 					}
 				}
-				DversionedSummarizedSessions = session;
+				DversionedSummarizedSessions = sessions;
 				Success = true;
 			}
 			return Success;
@@ -595,10 +595,10 @@ namespace Encore.DAL.Serialization.PSTDv1
 						pstdv1SummarizedSession.SessionSettingsMap != null)
 					{
 						Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings, float> dSummarizedSessionSettings = new Dictionary<Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings, float>();
-						foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings stat in Enum.GetValues(typeof(Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings)))
+						foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings setting in Enum.GetValues(typeof(Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings)))
 						{
 							// Settings missing from the v1 map keep the -1 placeholder set here.
-							dSummarizedSessionSettings.Add(stat, -1f);
+							dSummarizedSessionSettings.Add(setting, -1f);
 						}
 						if (DversionSessionSettings(pstdv1SummarizedSession.SessionSettingsData, pstdv1SummarizedSession.SessionSettingsMap, dSummarizedSessionSettings))
 						{
@@ -667,13 +667,13 @@ namespace Encore.DAL.Serialization.PSTDv1
 					if (pstdv1SummarizedSession.RelativeTimePeriodicData != null)
 					{
 						List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData> nVal = new List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData>();
-						RelativeTimePeriodicData[][] receptacle = pstdv1SummarizedSession.RelativeTimePeriodicData;
+						RelativeTimePeriodicData[][] ipapPeriodicData = pstdv1SummarizedSession.RelativeTimePeriodicData;
 						{
 							int[] receptacle1;
 							List<int> pv;
 							// Index 0 holds the minimum IPAP series and index 1 the maximum, so
 							// the array needs at least two entries.
-							foreach (RelativeTimePeriodicData tmp in receptacle[0])
+							foreach (RelativeTimePeriodicData tmp in ipapPeriodicData[0])
 							{
 								receptacle1 = tmp.PeriodicData;
 								pv = new List<int>();
@@ -691,7 +691,7 @@ namespace Encore.DAL.Serialization.PSTDv1
 						}
 						{
 							List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData> pVal = new List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData>();
-							foreach (RelativeTimePeriodicData tmp in receptacle[1])
+							foreach (RelativeTimePeriodicData tmp in ipapPeriodicData[1])
 							{
 								int[] receptacle1 = tmp.PeriodicData;
 								List<int> pv = new List<int>();
@@ -823,8 +823,8 @@ namespace Encore.DAL.Serialization.PSTDv1
 				// the map must be at least that long.
 				for (int i = 0; i < settingsData.Length; i++)
 				{
-					Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings dStat = (Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings)settingsMap[i];
-					settings[dStat] = settingsData[i];
+					Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings dSetting = (Zentevik.Obtedex.TherapyDataContainers.PSTD.Settings)settingsMap[i];
+					settings[dSetting] = settingsData[i];
 				}
 				Success = true;
 			}
