@@ -669,15 +669,13 @@ namespace Encore.DAL.Serialization.PSTDv1
 						List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData> nVal = new List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData>();
 						RelativeTimePeriodicData[][] ipapPeriodicData = pstdv1SummarizedSession.RelativeTimePeriodicData;
 						{
-							int[] receptacle1;
 							List<int> pv;
 							// Index 0 holds the minimum IPAP series and index 1 the maximum, so
 							// the array needs at least two entries.
 							foreach (RelativeTimePeriodicData tmp in ipapPeriodicData[0])
 							{
-								receptacle1 = tmp.PeriodicData;
 								pv = new List<int>();
-								foreach (int value in receptacle1)
+								foreach (int value in tmp.PeriodicData)
 								{
 									pv.Add(value);
 								}
@@ -693,9 +691,8 @@ namespace Encore.DAL.Serialization.PSTDv1
 							List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData> pVal = new List<Zentevik.Obtedex.TherapyDataContainers.PSTD.RelativeTimePeriodicData>();
 							foreach (RelativeTimePeriodicData tmp in ipapPeriodicData[1])
 							{
-								int[] receptacle1 = tmp.PeriodicData;
 								List<int> pv = new List<int>();
-								foreach (int value in receptacle1)
+								foreach (int value in tmp.PeriodicData)
 								{
 									pv.Add(value);
 								}
