@@ -412,8 +412,8 @@ namespace Encore.DAL.Serialization.PSTDv1
                     TimeSpan relativeTime = rtd.RelativeTime;
                     // Relative time and duration are truncated to whole seconds and cast to uint.
                     // The location is mapped through the serialization helper.
-                    RelativeTimeData o = new RelativeTimeData((uint)relativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
-                    dayEventData[i][j] = o;
+                    RelativeTimeData versionedRtd = new RelativeTimeData((uint)relativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
+                    dayEventData[i][j] = versionedRtd;
                     j++;
                 }
                 i++;
@@ -495,16 +495,16 @@ namespace Encore.DAL.Serialization.PSTDv1
                         int n = 0;
                         histogramData[i][j] = new HistogramCounterAtPressureData[histData.Count];
                         // take the data, put it back to normal
-                        foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData historyItem in histData)
+                        foreach (Zentevik.Obtedex.TherapyDataContainers.PSTD.HistogramCounterAtPressureData histogramItem in histData)
                         {
-                            HistogramCounterAtPressureData newItem = new HistogramCounterAtPressureData(historyItem.Pressure);
-                            newItem.CpapCounterAtPressure = historyItem.CpapCounterAtPressure;
+                            HistogramCounterAtPressureData newItem = new HistogramCounterAtPressureData(histogramItem.Pressure);
+                            newItem.CpapCounterAtPressure = histogramItem.CpapCounterAtPressure;
                             // DeviceDataSource and TherapyMode are narrowed to byte in the stored
                             // form.
-                            newItem.DeviceDataSourceType = (byte)historyItem.DeviceDataSource;
-                            newItem.EpapCounterAtPressure = historyItem.EpapCounterAtPressure;
-                            newItem.IpapCounterAtPressure = historyItem.IpapCounterAtPressure != 0 ? historyItem.IpapCounterAtPressure : historyItem.CpapCounterAtPressure;
-                            newItem.TherapyMode = (byte)historyItem.TherapyMode;
+                            newItem.DeviceDataSourceType = (byte)histogramItem.DeviceDataSource;
+                            newItem.EpapCounterAtPressure = histogramItem.EpapCounterAtPressure;
+                            newItem.IpapCounterAtPressure = histogramItem.IpapCounterAtPressure != 0 ? histogramItem.IpapCounterAtPressure : histogramItem.CpapCounterAtPressure;
+                            newItem.TherapyMode = (byte)histogramItem.TherapyMode;
 
                             histogramData[i][j][n] = newItem;
                             n++;
@@ -798,14 +798,14 @@ namespace Encore.DAL.Serialization.PSTDv1
                 // Entries come in ascending pressure-key order because histData is a SortedList.
                 histogramData[i] = new HistogramCounterAtPressureData[values.Values.Count];
                 int j = 0;
-                foreach (var historyItem in values.Values)
+                foreach (var histogramItem in values.Values)
                 {
-                    HistogramCounterAtPressureData hist = new HistogramCounterAtPressureData(historyItem.Pressure);
-                    hist.CpapCounterAtPressure = historyItem.CpapCounterAtPressure;
-                    hist.DeviceDataSourceType = (byte)historyItem.DeviceDataSource;
-                    hist.EpapCounterAtPressure = historyItem.EpapCounterAtPressure;
-                    hist.IpapCounterAtPressure = historyItem.IpapCounterAtPressure != 0 ? historyItem.IpapCounterAtPressure : historyItem.CpapCounterAtPressure;
-                    hist.TherapyMode = (byte)historyItem.TherapyMode;
+                    HistogramCounterAtPressureData hist = new HistogramCounterAtPressureData(histogramItem.Pressure);
+                    hist.CpapCounterAtPressure = histogramItem.CpapCounterAtPressure;
+                    hist.DeviceDataSourceType = (byte)histogramItem.DeviceDataSource;
+                    hist.EpapCounterAtPressure = histogramItem.EpapCounterAtPressure;
+                    hist.IpapCounterAtPressure = histogramItem.IpapCounterAtPressure != 0 ? histogramItem.IpapCounterAtPressure : histogramItem.CpapCounterAtPressure;
+                    hist.TherapyMode = (byte)histogramItem.TherapyMode;
 
                     histogramData[i][j] = hist;
                     j++;
@@ -843,8 +843,8 @@ namespace Encore.DAL.Serialization.PSTDv1
                 foreach (var rtd in kvp.Value)
                 {
                     TimeSpan relativeTime = rtd.RelativeTime;
-                    RelativeTimeData o = new RelativeTimeData((uint)relativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
-                    sessionEventData[i][j] = o;
+                    RelativeTimeData versionedRtd = new RelativeTimeData((uint)relativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
+                    sessionEventData[i][j] = versionedRtd;
                     j++;
                 }
                 i++;
@@ -977,10 +977,10 @@ namespace Encore.DAL.Serialization.PSTDv1
                 {
                     // The connect, in-day and total-connect durations are all truncated to whole
                     // seconds. The day-relative start time is stored as a ctime structure.
-                    DaySessionInfo result2 = new DaySessionInfo((uint)nonVersioned.SessionConnectDurationInDay.TotalSeconds, (uint)nonVersioned.SessionDurationInDay.TotalSeconds, sessionInfo,
+                    DaySessionInfo daySessionInfo = new DaySessionInfo((uint)nonVersioned.SessionConnectDurationInDay.TotalSeconds, (uint)nonVersioned.SessionDurationInDay.TotalSeconds, sessionInfo,
                         Conversions.DateTimeToCtimeStructure(nonVersioned.DayRelativeStartTime), (uint)nonVersioned.TotalConnect.TotalSeconds);
 
-                    versioned = result2;
+                    versioned = daySessionInfo;
                     result = true;
                 }
             }
