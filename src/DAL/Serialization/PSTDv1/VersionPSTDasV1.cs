@@ -233,8 +233,7 @@ namespace Encore.DAL.Serialization.PSTDv1
                 // The time zone offset is narrowed to float and the sleep zone offset is stored as
                 // whole seconds in a uint. For example, a 90.7 s offset is stored as 90. A
                 // negative offset does not fit a uint.
-                float timeZoneOffset = (float)pstdSummarizedDay.TimeZoneOffset;
-                SummarizedDay sd = new SummarizedDay(Conversions.DateTimeToCtimeStructure(pstdSummarizedDay.Day), (uint)pstdSummarizedDay.SleepZoneOffset.TotalSeconds, timeZoneOffset);
+                SummarizedDay sd = new SummarizedDay(Conversions.DateTimeToCtimeStructure(pstdSummarizedDay.Day), (uint)pstdSummarizedDay.SleepZoneOffset.TotalSeconds, (float)pstdSummarizedDay.TimeZoneOffset);
                 sd.BlowerTimeDuration = pstdSummarizedDay.BlowerTimeDuration;
                 sd.ConnectTimeDuration = pstdSummarizedDay.ConnectTimeDuration;
                 sd.DuplicateType = (byte)(pstdSummarizedDay.Suspect ? DuplicateDayType.DuplicateDayDetected : DuplicateDayType.None);
@@ -409,10 +408,9 @@ namespace Encore.DAL.Serialization.PSTDv1
                 int j = 0;
                 foreach (var rtd in kvp.Value)
                 {
-                    TimeSpan relativeTime = rtd.RelativeTime;
                     // Relative time and duration are truncated to whole seconds and cast to uint.
                     // The location is mapped through the serialization helper.
-                    RelativeTimeData versionedRtd = new RelativeTimeData((uint)relativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
+                    RelativeTimeData versionedRtd = new RelativeTimeData((uint)rtd.RelativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
                     dayEventData[i][j] = versionedRtd;
                     j++;
                 }
@@ -842,8 +840,7 @@ namespace Encore.DAL.Serialization.PSTDv1
                 int j = 0;
                 foreach (var rtd in kvp.Value)
                 {
-                    TimeSpan relativeTime = rtd.RelativeTime;
-                    RelativeTimeData versionedRtd = new RelativeTimeData((uint)relativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
+                    RelativeTimeData versionedRtd = new RelativeTimeData((uint)rtd.RelativeTime.TotalSeconds, (uint)rtd.Duration.TotalSeconds, rtd.Value, Types.SerializationConversions.ConvertEventLocationWithinSession(rtd.LocationLogged));
                     sessionEventData[i][j] = versionedRtd;
                     j++;
                 }
