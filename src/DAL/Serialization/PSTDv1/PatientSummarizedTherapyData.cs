@@ -20,8 +20,8 @@ namespace Encore.DAL.Serialization.PSTDv1
         /// source or mode, and they match the SummarizedDay last-of-day defaults. Keep both places
         /// in step if either changes.
         /// </summary>
-        byte deviceDataSource = 255;
-        byte therapyMode = 36;
+        byte deviceDataSource = (byte)Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.Invalid;
+        byte therapyMode = (byte)Zentevik.Obtedex.TherapyDataContainers.TherapyModes.Invalid;
 
         public HistogramCounterAtPressureData(float pressureValue)
         {
@@ -408,8 +408,8 @@ namespace Encore.DAL.Serialization.PSTDv1
         /// <summary>
         /// These defaults match the defaults in HistogramCounterAtPressureData.
         /// </summary>
-        byte lastOfDayTherapyMode = 36;
-        byte lastOfDayDeviceDataSource = 255;
+        byte lastOfDayTherapyMode = (byte)Zentevik.Obtedex.TherapyDataContainers.TherapyModes.Invalid;
+        byte lastOfDayDeviceDataSource = (byte)Zentevik.Obtedex.TherapyDataContainers.Base.DeviceDataSource.Invalid;
 
 
         public SummarizedDay(uint day, uint SleepZone, float TimeZone)
